@@ -1,0 +1,54 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using Xunit;
+
+namespace JaldaLor.Tests
+{
+    public class DwgAndOutputTests
+    {
+        private static string Scratch(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "jaldalor-tests");
+            Directory.CreateDirectory(dir);
+            return Path.Combine(dir, name);
+        }
+
+        [Fact]
+        public void DwgVersionsAreReadFromTheFileHeaderAndRegistryMarker()
+        {
+            string known = Scratch("known.dwg"), unknown = Scratch("unknown.dwg"), shortFile = Scratch("short.dwg"), marked = Scratch("marked.dwg");
+            File.WriteAllText(known, "AC1032 rest of header\n");
+            File.WriteAllText(unknown, "AC9999\n");
+            File.WriteAllText(shortFile, "AC1\n");
+            // AutoCAD stores the release as its registry name, R22.0, in UTF-16 text.
+            byte[] head = Encoding.ASCII.GetBytes("AC1027 header\nxx");
+            byte[] mark = Encoding.Unicode.GetBytes("registry_version=\\R22.0\\more");
+            File.WriteAllBytes(marked, head.Concat(mark).ToArray());
+
+            Assert.Equal("AutoCAD 2018", modUtilities.GetDwgVersion(known));
+            Assert.Equal("Unknown AutoCAD version code: AC9999", modUtilities.GetDwgVersion(unknown));
+            Assert.Equal(Messages.ErrorExtractingAutoCADVersionCode, modUtilities.GetDwgVersion(shortFile));
+            Assert.Equal("AutoCAD 2013/2014/2015/2016", modUtilities.GetDwgVersion(marked));
+            Assert.Equal("AutoCAD 2018", modUtilities.GetDwgRegVersion(marked));
+        }
+
+        [Fact]
+        public void CsvIsWrittenAsSaveToCsvDoes()
+        {
+            string file = Scratch("versions.csv");
+            clsOutput myO = new clsOutput();
+            Assert.True(myO.OpenTextFile_ForWrite(file));
+            myO.CSV_WriteHeader("DWG Version Information");
+            myO.CSV_WriteLine("");
+            myO.CSV_WriteTableRow(new[] { "Filename", "DWG Version", "Last Saved In" });
+            myO.CSV_WriteTableRow(new[] { "a.dwg", "AutoCAD 2018", "Unknown" });
+            myO.CloseTextFile_ForWrite();
+
+            string[] lines = File.ReadAllLines(file);
+            Assert.Equal("\"DWG Version Information\"", lines[0]);
+            Assert.StartsWith("Created by,", lines[1]);
+            Assert.Equal(new[] { "", "\"\"", "\"Filename\",\"DWG Version\",\"Last Saved In\"", "\"a.dwg\",\"AutoCAD 2018\",\"Unknown\"" }, lines.Skip(3));
+        }
+    }
+}
