@@ -5,6 +5,8 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build src/JaldaLor.csproj -nologo -v q -o out
 dotnet build tests/Tests.csproj -nologo -v q -o out/tests
+gcc -shared -fPIC -O2 -o out/libwinapi.so stubs/winapi.c
+cp out/libwinapi.so out/tests/
 [ "${1:-}" = test ] || exit 0
 runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 set +e

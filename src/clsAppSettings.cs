@@ -244,7 +244,7 @@ namespace JaldaLor
             // "C:\Projects\Job1\" and "C:\Projects\Job1" both yield "Job1" as the last segment
             // below.
             y = System.IO.Path.GetDirectoryName(y);
-            s = Strings.Split(y, @"\");
+            s = y.Split('\\', System.IO.Path.DirectorySeparatorChar);
             xx = Information.UBound(s, 1);
             y = s[xx];
 
@@ -290,7 +290,7 @@ namespace JaldaLor
 
         public string ReplicationFileName(string SourcePath)
         {
-            return System.IO.Path.Combine(SourcePath, "ReplicateSurveyDB.ini");
+            return System.IO.Path.Combine(SourcePath, "Replication.ini");
         }
 
         public bool ReplicationFileExists(string fileName)

@@ -55,7 +55,7 @@ namespace JaldaLor
                 // A missing ini file falls back to the default help page; a present file missing
                 // the key also yields the default through the last argument.
                 if (File.Exists(msBundleIniFile))
-                    sHelpSite = myInitFile.GetINIString(msBundleIniFile, "KNOWLEDGE_BASE", "ReportHelp", sDefaultHelpSite);
+                    sHelpSite = myInitFile.GetINIString("KNOWLEDGE_BASE", "ReportHelp", msBundleIniFile, sDefaultHelpSite);
                 else
                     sHelpSite = sDefaultHelpSite;
             }
