@@ -4,6 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build src/JaldaLor.csproj -nologo -v q -o out
+dotnet build stubs/Excel/Excel.csproj -nologo -v q -o out
 dotnet build tests/Tests.csproj -nologo -v q -o out/tests
 gcc -shared -fPIC -O2 -o out/libwinapi.so stubs/winapi.c
 cp out/libwinapi.so out/tests/

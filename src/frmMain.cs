@@ -56,7 +56,7 @@ namespace JaldaLor
 
         private void SetEarthwork()
         {
-            modEarthwork.FormData myData = FormDefaults;
+            myData = FormDefaults;
             myData.ReportFileName = "Earthwork";
             // isFirst is true only until the list view's first column click. Until then this
             // copies the saved factors and options into myData and the checkboxes.
@@ -1381,7 +1381,7 @@ namespace JaldaLor
             {
                 var fi = new FileInfo(dialog.FileNames.FirstOrDefault());
                 // The default report is Earthwork.xlsx in the folder of the first chosen XML file.
-                this.txtReportFileName.Text = fi.DirectoryName + "\\Earthwork.xlsx";
+                this.txtReportFileName.Text = Path.Combine(fi.DirectoryName, "Earthwork.xlsx");
 
                 foreach (var xmlFilename in dialog.FileNames)
                 {

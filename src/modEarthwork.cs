@@ -783,11 +783,11 @@ namespace JaldaLor
                     int oldStart;
 
 
-                    // Indexed by division ID, like mySummary.Division. Slot 0 is never written
-                    // because the loops start at ID 1.
+                    // Indexed by division ID, like mySummary.Division. The loops run over the
+                    // selected IDs only, so the slots of IDs left out are never written.
                     xlNotes = new MassOrdinateNote[Microsoft.VisualBasic.Information.UBound(mySummary.Division, 1) + 1];
 
-                    for (int idDivision = idTable; idDivision <= Microsoft.VisualBasic.Information.UBound(mySummary.Division, 1); idDivision++)
+                    foreach (int idDivision in ewSummary.SummaryIDs)
                     {
                         oldStart = 1;
                         int endSheet = mySummary.Division[idDivision].Count;
@@ -861,7 +861,7 @@ namespace JaldaLor
                     idTable = 1;
                     oldStart = 0;
 
-                    for (int idDivision = idTable; idDivision <= Microsoft.VisualBasic.Information.UBound(mySummary.Division, 1); idDivision++)
+                    foreach (int idDivision in ewSummary.SummaryIDs)
                     {
                         int endSheet = mySummary.Division[idDivision].Count - 1;
                         rowPosition = mySummary.Division[idDivision].StartingRow_Details;
@@ -1081,7 +1081,7 @@ namespace JaldaLor
 
 
                     //Update Division titles on detail sheets
-                    for (int idDivision = idTable; idDivision <= Microsoft.VisualBasic.Information.UBound(mySummary.Division, 1); idDivision++)
+                    foreach (int idDivision in ewSummary.SummaryIDs)
                     {
                         oldStart = 0;
                         for (int idSheet = oldStart; idSheet <= Microsoft.VisualBasic.Information.UBound(mySummary.Division[idDivision].Details, 1); idSheet++)
