@@ -552,6 +552,11 @@ namespace JaldaLor
         private void FindShortcuts(Environment.SpecialFolder DesktopPath, ref List<string> strList)
         {
             string strDesktop = Environment.GetFolderPath(DesktopPath);
+            // A desktop folder that does not exist (Mono's common desktop is "") has no shortcuts.
+            if (!System.IO.Directory.Exists(strDesktop))
+            {
+                return;
+            }
 
             // Only the desktop's top level is searched; shortcuts in subfolders are not found. An
             // unreadable desktop throws out of SetCivil3DVersion and the constructor.

@@ -111,6 +111,7 @@ namespace JaldaLor
             this.tabFileMaintenance = new System.Windows.Forms.TabPage();
             this.txtManuallyEnteredExtn = new System.Windows.Forms.TextBox();
             this.btnRemoveFiles = new System.Windows.Forms.Button();
+            this.btnREX = new System.Windows.Forms.Button();
             this.ckImages = new System.Windows.Forms.CheckBox();
             this.ckPDF = new System.Windows.Forms.CheckBox();
             this.ckDwl = new System.Windows.Forms.CheckBox();
@@ -1058,6 +1059,7 @@ namespace JaldaLor
             this.tabFileMaintenance.BackColor = System.Drawing.SystemColors.Control;
             this.tabFileMaintenance.Controls.Add(this.txtManuallyEnteredExtn);
             this.tabFileMaintenance.Controls.Add(this.btnRemoveFiles);
+            this.tabFileMaintenance.Controls.Add(this.btnREX);
             this.tabFileMaintenance.Controls.Add(this.ckImages);
             this.tabFileMaintenance.Controls.Add(this.ckPDF);
             this.tabFileMaintenance.Controls.Add(this.ckDwl);
@@ -1092,6 +1094,17 @@ namespace JaldaLor
             this.btnRemoveFiles.Text = "Remove Files";
             this.btnRemoveFiles.UseVisualStyleBackColor = true;
             this.btnRemoveFiles.Click += new System.EventHandler(this.btnRemoveFiles_Click);
+            // 
+            // btnREX
+            // 
+            this.btnREX.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+            this.btnREX.Location = new System.Drawing.Point(559, 235);
+            this.btnREX.Name = "btnREX";
+            this.btnREX.Size = new System.Drawing.Size(170, 25);
+            this.btnREX.TabIndex = 40;
+            this.btnREX.Text = "Remove Extraneous Files...";
+            this.btnREX.UseVisualStyleBackColor = true;
+            this.btnREX.Click += new System.EventHandler(this.btnREX_Click);
             // 
             // ckImages
             // 
@@ -1411,6 +1424,7 @@ namespace JaldaLor
             this.ExitToolStripMenuItem.Name = "ExitToolStripMenuItem";
             this.ExitToolStripMenuItem.Size = new System.Drawing.Size(148, 22);
             this.ExitToolStripMenuItem.Text = "Exit";
+            this.ExitToolStripMenuItem.Click += new System.EventHandler(this.ExitToolStripMenuItem_Click);
             // 
             // Label1
             // 
@@ -1639,6 +1653,7 @@ namespace JaldaLor
         internal System.Windows.Forms.TabPage tabFileMaintenance;
         private System.Windows.Forms.TextBox txtManuallyEnteredExtn;
         internal System.Windows.Forms.Button btnRemoveFiles;
+        internal System.Windows.Forms.Button btnREX;
         private System.Windows.Forms.CheckBox ckImages;
         private System.Windows.Forms.CheckBox ckPDF;
         private System.Windows.Forms.CheckBox ckDwl;

@@ -362,6 +362,11 @@ namespace JaldaLor
             this.Hide();
         }
 
+        private void ExitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
         private void EnableDisableButtons()
         {
             int YearValue = GetVersionYear();
@@ -1309,10 +1314,12 @@ namespace JaldaLor
         {
             try
             {
-                // The favourite tab is taken from whatever follows the first "/" on the command
-                // line. With no "/", IndexOf returns -1 and the whole command line is used, which
-                // matches no tab name.
-                string result = Environment.CommandLine.Substring(Environment.CommandLine.IndexOf("/") + 1);
+                // The favourite tab is taken from whatever follows the first "/" after the
+                // program's own path on the command line. With no "/", IndexOf returns -1 and the
+                // rest of the command line is used, which matches no tab name.
+                string programPath = Environment.GetCommandLineArgs()[0];
+                string args = Environment.CommandLine.Substring(Environment.CommandLine.IndexOf(programPath) + programPath.Length);
+                string result = args.Substring(args.IndexOf("/") + 1);
 
                 return result;
 

@@ -29,6 +29,12 @@ namespace JaldaLor
         public static bool HideReset = false;
         public static bool ShowUpdates = true;
 
+        [STAThread]
+        static void Main()
+        {
+            Application.Run(new frmMain());
+        }
+
         /// <summary>
         /// Reports only the enabled form: a folder named ".bundle" under ApplicationPlugins. Any
         /// year other than 2014, 2016 or 2018 gives false without touching the disk.

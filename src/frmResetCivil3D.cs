@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+namespace JaldaLor
+{
+    /// <summary>
+    /// Held and closed by modMain; this program does not show it.
+    /// </summary>
+    public partial class frmResetCivil3D : Form
+    {
+        public frmResetCivil3D()
+        {
+            InitializeComponent();
+        }
+    }
+}
