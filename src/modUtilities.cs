@@ -201,7 +201,7 @@ namespace JaldaLor
                         }
                     }
 
-                    return lineStr;
+                    return "Unknown";
                 }
             }
             catch
