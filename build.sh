@@ -11,7 +11,7 @@ cp out/libwinapi.so out/tests/
 [ "${1:-}" = test ] || exit 0
 runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 set +e
-(cd out/tests && xvfb-run -a mono "$runner" Tests.dll -noshadow) 2>&1 | tee out/test.log
+(cd out/tests && xvfb-run -a mono "$runner" Tests.exe -noshadow) 2>&1 | tee out/test.log
 status=${PIPESTATUS[0]}
 set -e
 line=$(grep -E 'Total: [0-9]+' out/test.log | tail -1)

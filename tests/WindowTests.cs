@@ -1,0 +1,258 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace JaldaLor.Tests
+{
+    /// <summary>
+    /// Each job run through the main window, from a scratch current folder (the code's C:\ paths
+    /// are names under it) with TEMP pointing into it.
+    /// </summary>
+    public class WindowTests : IDisposable
+    {
+        private readonly string dir;
+        private readonly string oldDir = Directory.GetCurrentDirectory();
+        private frmMain form;
+
+        public WindowTests()
+        {
+            dir = Path.Combine(Path.GetTempPath(), "jaldalor-tests", "window-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "temp"));
+            Directory.SetCurrentDirectory(dir);
+            Environment.SetEnvironmentVariable("TEMP", Path.Combine(dir, "temp"));
+        }
+
+        public void Dispose()
+        {
+            form?.Close();
+            Directory.SetCurrentDirectory(oldDir);
+        }
+
+        /// <summary>A fresh start of the window, as the program makes it.</summary>
+        private frmMain Open()
+        {
+            modMain.isClosing = false;
+            modMain.myClearCache = null;
+            form = new frmMain();
+            form.Show();
+            modEarthMain.mySettings.AutoOpen = false;
+            return form;
+        }
+
+        private T C<T>(string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+
+        private void Tab(string name) => form.tabCtrlMain.SelectedTab = form.tabCtrlMain.TabPages[name];
+
+        private static object Call(object target, Type type, string method, params object[] args) =>
+            type.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+
+        private string Make(string path, string text = "x")
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
+            File.WriteAllText(path, text);
+            return Path.GetFullPath(path);
+        }
+
+        [Fact]
+        public void StartSelectsTheTabSwitchAndListsTheFolderArgument()
+        {
+            Make(Path.Combine(dir, "dwgs", "a.dwg"), "AC1032\n");
+            string probe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Tests.exe");
+            Func<string, string[]> start = args =>
+            {
+                Process p = Process.Start(new ProcessStartInfo("mono", "\"" + probe + "\" " + args) { UseShellExecute = false, RedirectStandardOutput = true });
+                string[] lines = p.StandardOutput.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                p.WaitForExit();
+                return lines;
+            };
+            Assert.Equal(new[] { "Earthwork" }, start("/Earthwork"));
+            Assert.Equal(new[] { "Clear Cache", Path.Combine(dir, "dwgs", "a.dwg") + "|AutoCAD 2018" }, start(Path.Combine(dir, "dwgs")));
+        }
+
+        [Fact]
+        public void DroppedFolderIsListedSortedAndSavedAsCsv()
+        {
+            Make("dwgs/b.dwg", "AC1027\n");
+            Make("dwgs/sub/a.dwg", "AC1032\n");
+            Make("dwgs/notes.txt");
+            Open();
+            Tab("tabDWGVersion");
+            Call(form, typeof(frmMain), "frmMain_DragDrop", form, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { Path.GetFullPath("dwgs") }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            Assert.Equal(new[] { "AutoCAD 2013/2014/2015/2016", "AutoCAD 2018" }, form.lv.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+
+            // A header click sorts by that column, ascending first, then descending.
+            Call(form.lv, typeof(ListView), "OnColumnClick", new ColumnClickEventArgs(1));
+            Assert.Equal("AutoCAD 2013/2014/2015/2016", form.lv.Items[0].SubItems[1].Text);
+            Call(form.lv, typeof(ListView), "OnColumnClick", new ColumnClickEventArgs(1));
+            Assert.Equal("AutoCAD 2018", form.lv.Items[0].SubItems[1].Text);
+
+            Call(form, typeof(frmMain), "SaveToCSV", Path.GetFullPath("list.csv"));
+            string[] csv = File.ReadAllLines("list.csv");
+            Assert.Equal("\"" + Path.GetFullPath("dwgs/sub/a.dwg") + "\",\"AutoCAD 2018\",\"Unknown\"", csv[csv.Length - 2]);
+        }
+
+        [Fact]
+        public void ClearCacheEmptiesTheCacheFolders()
+        {
+            string[] files = { Make(@"C:\DalnoLio\Stnd\temp/old/a.tmp"), Make(@"C:\ProgramData\Autodesk\C3D 2018\MapCache/tile"), Make("temp/sub/b.log") };
+            Open();
+            Tab("tabClearCache");
+            form.radC3D2018_ClearCache.Checked = true;
+            var boxes = MessageBoxes.Close(() => form.btnClearCache.PerformClick());
+
+            Assert.Equal(new[] { Messages.ClearCacheCompleted }, boxes);
+            Assert.All(files, f => Assert.False(File.Exists(f)));
+            Assert.Empty(Directory.GetFileSystemEntries(@"C:\DalnoLio\Stnd\temp"));
+            Assert.Empty(Directory.GetFileSystemEntries("temp"));
+            Assert.True(form.Visible);
+        }
+
+        [Fact]
+        public void BundleIsDisabledEnabledAndRemoved()
+        {
+            string enabled = @"C:\ProgramData\Autodesk\ApplicationPlugins\DalnoLio2018A.bundle", disabled = @"C:\ProgramData\Autodesk\ApplicationPlugins\DalnoLio2018A.disabled_bundle";
+            Make(enabled + "/Contents/a.dll");
+            Open();
+            Tab("tabEnableDisableDalnoLio");
+            Assert.False(form.btnDalnoLioEnable.Enabled);
+
+            form.btnDalnoLioDisable.PerformClick();
+            Assert.True(Directory.Exists(disabled) && !Directory.Exists(enabled));
+            form.btnDalnoLioEnable.PerformClick();
+            Assert.True(File.Exists(enabled + "/Contents/a.dll") && !Directory.Exists(disabled));
+            form.btnDalnoLioRemove.PerformClick();
+            Assert.False(Directory.Exists(enabled));
+            Assert.False(form.btnDalnoLioRemove.Enabled);
+        }
+
+        [Fact]
+        public void ProjectCleanupRemovesTheCheckedTypesOutsideTheExcludedFolder()
+        {
+            string[] gone = { Make("proj/a.bak"), Make("proj/sub/b.bak"), Make("proj/sub/c.log") };
+            string[] kept = { Make("proj/d.dwg"), Make("proj/keep/e.bak"), Make("proj/sub/f.LOG") };
+            Open();
+            Tab("tabFileMaintenance");
+            C<ListBox>("listBoxIncludeFolders").Items.Add(Path.GetFullPath("proj"));
+            C<ListBox>("listBoxExcludeFolders").Items.Add(Path.GetFullPath("proj/keep"));
+            C<CheckBox>("ckBak").Checked = true;
+            C<TextBox>("txtManuallyEnteredExtn").Text = ".log";
+            var boxes = MessageBoxes.Close(() => form.btnRemoveFiles.PerformClick());
+            Assert.Equal(new[] { Messages.DoYouWantToDelete, Messages.FIlesDeletedSuccessfully }, boxes);
+            Assert.All(gone, f => Assert.False(File.Exists(f)));
+            Assert.All(kept, f => Assert.True(File.Exists(f)));
+            string log = File.ReadAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "DeletedFileLog.txt"));
+            Assert.All(gone, f => Assert.Contains(f, log));
+        }
+
+        [Fact]
+        public void SurveyDatabaseIsBuiltReplicatedAndItsPathsComeBack()
+        {
+            string source = Path.GetFullPath("Survey Projects/Job1"), dest = Path.GetFullPath("Design");
+            foreach (string name in new[] { "Survey.sdbx", "Survey.sdbx.info", "Survey.sdxx", "Survey.qml" }) Make(Path.Combine(source, name), "v1");
+            Open();
+            Tab("tabReplicateDB");
+            form.txtSource.Text = source;
+            form.txtDestination.Text = dest;
+            Assert.True(form.btnBuild.Enabled);
+            form.btnBuild.PerformClick();
+            string copy = Path.Combine(dest, "BaseData", "Survey", "Job1", "Survey.sdbx");
+            Assert.Equal(Messages.SurveyDatabaseBuildComplete, form.lblMessage.Text);
+            Assert.Equal("v1", File.ReadAllText(copy));
+
+            File.WriteAllText(Path.Combine(source, "Survey.sdbx"), "v2");
+            form.btnReplicate.PerformClick();
+            Assert.Equal(Messages.ReplicationComplete, form.lblMessage.Text);
+            Assert.Equal("v2", File.ReadAllText(copy));
+            Assert.Equal("v2", File.ReadAllText(Path.Combine(source, "Survey.sdbx")));
+
+            // The next start reads the paths back, Replication.ini before the saved settings.
+            clsAppSettings.AppData saved = new clsAppSettings.AppData { SourcePath = source, DestinationPath = "elsewhere" };
+            modMain.myAppSettings.SaveSettings(ref saved);
+            form.Close();
+            Open();
+            Assert.Equal(Path.GetDirectoryName(copy), form.txtDestination.Text);
+        }
+
+        [Fact]
+        public void EarthworkDetailAndSummaryAreMadeFromTheWindow()
+        {
+            string[] xml = { EarthworkTests.WriteXml(dir, "North", 10, 20, 30), EarthworkTests.WriteXml(dir, "South", 10, 10) };
+            string report = Path.Combine(dir, "Earthwork.xlsx");
+            Open();
+            Tab("tabEarthWork");
+            foreach (string x in xml) Call(form, typeof(frmMain), "GetAlignmentInfo", x);
+            form.txtReportFileName.Text = report;
+            form.btnCreate.PerformClick();
+            Assert.Equal("Processing Completed", form.lblEarthworkMessage.Text);
+
+            form.TabControl1.SelectedTab = form.TabControl1.TabPages["ewSummary"];
+            form.radSummarySeparate.Checked = true;
+            form.txtReportFileNameSummary.Text = report;
+            Assert.Equal(new[] { "North", "South" }, form.dgSummary.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+            Assert.Equal("2", form.dgSummary.Rows[1].Cells[1].Value);
+            form.btnCreateSummary.PerformClick();
+            Assert.Equal("Processing Completed", form.lblMessageSummary.Text);
+            using (var book = new ClosedXML.Excel.XLWorkbook(report))
+                Assert.Contains(book.Worksheets, w => w.Name == "EarthworkSummary");
+        }
+
+        [Fact]
+        public void SrvTabConvertsTheFile()
+        {
+            string srv = Make("site.srv", "G 1 10 20 30 EP\nBEGIN C1 CURB\nG 2 11 21 31\nG 3 12 22 32\nEND\n");
+            Open();
+            Tab("tabSRVtoPOINT");
+            form.txtSRVFilename.Text = srv;
+            var boxes = MessageBoxes.Close(() => form.btnOK.PerformClick());
+            Assert.StartsWith(Messages.ResultFilesAreinSameDirectoryAsSRVFile, Assert.Single(boxes));
+            Assert.Equal(3, File.ReadAllLines("site.pnt").Length);
+        }
+
+        [Fact]
+        public void RexRemovesTheLockAndBackupFiles()
+        {
+            string[] gone = { Make("proj/a.dwl"), Make("proj/sub/a.dwl2"), Make("proj/sub/b.bak") };
+            string kept = Make("proj/a.dwg");
+            Open();
+            Tab("tabFileMaintenance");
+            form.btnREX.PerformClick();
+            Assert.False(form.Visible);
+            modMain.myRex.txtPath.Text = Path.GetFullPath("proj");
+            modMain.myRex.ckBackup.Checked = true;
+            var boxes = MessageBoxes.Close(() => modMain.myRex.btnRemove.PerformClick());
+            Assert.StartsWith(Messages.ExtraneousFilesRemoved, Assert.Single(boxes));
+            Assert.All(gone, f => Assert.False(File.Exists(f)));
+            Assert.True(File.Exists(kept));
+            modMain.myRex.Close();
+            Assert.True(form.Visible);
+        }
+
+        [Fact]
+        public void ResetCivil3DRemovesTheKeyAndFolders()
+        {
+            const string key = @"Software\Autodesk\AutoCAD\R20.1\ACAD-F000:409";
+            Registry.CurrentUser.CreateSubKey(key).SetValue("x", "y");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(dir, "config"));
+            try
+            {
+                string[] folders = { Path.Combine(dir, "config", @"Autodesk\C3D 2016"), Path.Combine(dir, @"Local\Autodesk\C3D 2016"), @"C:\ProgramData\Autodesk\ApplicationPlugins\DalnoLio2016A.bundle", @"C:\DalnoLio\Downloads" };
+                foreach (string f in folders) Make(Path.Combine(f, "a.txt"));
+                modMain.HideReset = true;
+                Assert.True(new clsC3D_Reset().ResetCivil3D());
+                Assert.Null(Registry.CurrentUser.OpenSubKey(key));
+                Assert.All(folders, f => Assert.False(Directory.Exists(f)));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
+            }
+        }
+    }
+}
