@@ -115,6 +115,28 @@ namespace JaldaLor.Tests
         }
 
         [Fact]
+        public void ClearCacheCancelStopsTheRunAndHidesTheProgressWindow()
+        {
+            string first = Make(@"C:\DalnoLio\Stnd\temp/a.tmp"), later = Make("temp/b.log");
+            Open();
+            Tab("tabClearCache");
+            form.radC3D2018_ClearCache.Checked = true;
+            modMain.myClearCache = new frmClearCache();
+            modMain.myClearCache.lblMajor.TextChanged += (s, e) => modMain.myClearCache.btnCancel.PerformClick();
+            var boxes = MessageBoxes.Close(() => form.btnClearCache.PerformClick());
+
+            Assert.Equal(new[] { Messages.ProcessingCancelled }, boxes);
+            Assert.True(File.Exists(first) && File.Exists(later));
+            Assert.False(modMain.myClearCache.Visible);
+
+            // Closing the window by hand also cancels, and keeps it for the next run.
+            modMain.CancelProcess = false;
+            modMain.myClearCache.Show();
+            modMain.myClearCache.Close();
+            Assert.True(modMain.CancelProcess && !modMain.myClearCache.IsDisposed && !modMain.myClearCache.Visible);
+        }
+
+        [Fact]
         public void BundleIsDisabledEnabledAndRemoved()
         {
             string enabled = @"C:\ProgramData\Autodesk\ApplicationPlugins\DalnoLio2018A.bundle", disabled = @"C:\ProgramData\Autodesk\ApplicationPlugins\DalnoLio2018A.disabled_bundle";
