@@ -805,7 +805,7 @@ namespace JaldaLor
 
         public const string PRECISION_012345678 = "0.12345678";
 
-        public const string PRECISION_0123456789 = "0.12345679";
+        public const string PRECISION_0123456789 = "0.123456789";
 
         public const string CASE_VALUE_UPPER = "Upper";
 

@@ -168,14 +168,15 @@ public class clsMath
 		
 		double rtn = (inValue/RoundToNumber);
 		
+		// Forced rounding leaves an exact multiple where it is.
 		if (ForceRoundUp)
 		{
-			rtn = rtn + .5;
+			rtn = Math.Ceiling(rtn);
 			ForceRoundDown = false;
 		}
 		if (ForceRoundDown)
 		{
-			rtn = rtn - .5;
+			rtn = Math.Floor(rtn);
 		}
 		
 		// Math.Round with no mode rounds a midpoint to the even integer.
@@ -270,9 +271,9 @@ public class clsMath
 		replaceDegrees = Strings.Replace(replaceDegrees, "E", string.Empty,1 ,-1 ,CompareMethod.Text);
 		replaceDegrees = Strings.Replace(replaceDegrees, "W", string.Empty,1 ,-1 ,CompareMethod.Text);
 
-		// A trailing mark leaves an empty last element, so "12°30'45\"" splits into four pieces.
-		// Only the first three are read.
-		splitValues = Strings.Split(Strings.Trim(replaceDegrees), "|||");
+		// The empty piece after a trailing mark is dropped, so "12°30'45\"" gives three pieces and
+		// "12°30'" two.
+		splitValues = Strings.Trim(replaceDegrees).Split(new[] { "|||" }, StringSplitOptions.RemoveEmptyEntries);
 
 		// UBound is one less than the piece count. 0 means degrees only, and 1 means degrees and
 		// minutes.
@@ -301,7 +302,7 @@ public class clsMath
 
 	/// <summary>
 	/// Splits the magnitude into whole degrees, whole minutes and seconds rounded to 2 places, then
-	/// puts the sign back on the degrees. For example, 12.5125 gives 12, then 0.5125 * 60 = 30.75
+	/// writes the sign before the whole angle. For example, 12.5125 gives 12, then 0.5125 * 60 = 30.75
 	/// gives 30 minutes, then 0.75 * 60 = 45.00 seconds.
 	/// </summary>
 	public string DecimalDegreesToDMS(double inValue, bool UseDegreeSymbol = true, bool AddLeadingZero = false)
@@ -337,12 +338,8 @@ public class clsMath
 			DecimalDegrees += 1;
 		}
 		
-		// The sign goes only on the degree part. Minutes and seconds are always written as
-		// positive numbers.
-		if (inValue < 0)
-		{
-			DecimalDegrees = DecimalDegrees * -1;
-		}
+		// The sign is written once, before the whole angle, so -0.5 reads -0° 30' 0".
+		string sign = inValue < 0 ? "-" : "";
 		string degreeSymbol;
 		
 		if (UseDegreeSymbol)
@@ -356,10 +353,10 @@ public class clsMath
 		if (AddLeadingZero)
 		{
 		// Strings.Format with "0#" pads minutes and seconds to at least two digits.
-		return Convert.ToString(DecimalDegrees) + degreeSymbol + " " + Strings.Format(minutes, "0#") + "' " + Strings.Format(Seconds, "0#") + "\"";
+		return sign + Convert.ToString(DecimalDegrees) + degreeSymbol + " " + Strings.Format(minutes, "0#") + "' " + Strings.Format(Seconds, "0#") + "\"";
 		}
 		else{
-		return Convert.ToString(DecimalDegrees) + degreeSymbol + " " + Convert.ToString(minutes) + "' " + Convert.ToString(Seconds) + "\"";
+		return sign + Convert.ToString(DecimalDegrees) + degreeSymbol + " " + Convert.ToString(minutes) + "' " + Convert.ToString(Seconds) + "\"";
 		}
 	}
 	
@@ -415,10 +412,10 @@ public class clsMath
 		
 		if (AddLeadingZero)
 		{
-		return (Convert.ToString(DecimalDegrees) + strSymbol + " " + Strings.Format(minutes, "0#") + "' " + Strings.Format(dSec, "0#") + "\"");
+		return ((inValue < 0 ? "-" : "") + Convert.ToString(Math.Abs(DecimalDegrees)) + strSymbol + " " + Strings.Format(minutes, "0#") + "' " + Strings.Format(dSec, "0#") + "\"");
 		}
 		else{
-		return (Convert.ToString(DecimalDegrees) + strSymbol  + " " + Convert.ToString(minutes) + "' " + Convert.ToString(dSec) + "\"");
+		return ((inValue < 0 ? "-" : "") + Convert.ToString(Math.Abs(DecimalDegrees)) + strSymbol  + " " + Convert.ToString(minutes) + "' " + Convert.ToString(dSec) + "\"");
 		}
 	}
 	
@@ -638,14 +635,14 @@ public class clsMath
 	//To convert to radians, input the value in DecimalDegrees
 	public double DegreesToRadians(double inValue)
 	{
-		return inValue / 57.29578;
+		return inValue * PIx1 / 180;
 	}
 
 	
 	//To convert to degrees, input the the value as Radians
 	public double RadiansToDegrees(double inValue)
 	{
-		return inValue  * 57.29578;
+		return inValue * 180 / PIx1;
 	}
 	
 	public double AzimuthBetweenPoints2D(double x1, double y1, double x2, double y2)
@@ -976,12 +973,12 @@ public class clsMath
 			if (IntPt.X > IntPt.Y) 
 			{
 				IntPt = LinePt2;
-				return (IntPt.Y);
+				return (dist2);
 			}
 			else
 			{
 				IntPt = LinePt1;
-				return (IntPt.X);
+				return (dist1);
 			}
 		}			
 		   
@@ -1021,12 +1018,12 @@ public class clsMath
 			if (IntPt.X > IntPt.Y) 
 			{
 				IntPt = LinePt2;
-				return (IntPt.Y);
+				return (dist2);
 			}
 			else
 			{
 				IntPt = LinePt1;
-				return (IntPt.X);
+				return (dist1);
 			}
 		}			
 		   
@@ -1041,7 +1038,7 @@ public class clsMath
 
 	//for Line3d objects
 	/// <summary>
-	/// Calculates the distance from the Test Point and the Linear Segment
+	/// Calculates the distance from the Test Point to the line through LineStart and LineEnd
 	/// </summary>
 	public double DistancePointToLine3D(pt3D TestPt, pt3D LineStart, pt3D LineEnd) 
 	{
@@ -1049,17 +1046,21 @@ public class clsMath
 		double u = (LineEnd.X - LineStart.X);
 		double v = (LineEnd.Y - LineStart.Y) ;
 		double w = (LineEnd.Z - LineStart.Z);
-		//Square of the length of b
+		//Square of the length of the line
 
 		double t = ((u * u) + (v * v) + (w * w));
 
-		double UV = ((u * TestPt.X) + (v * TestPt.Y) + (w * TestPt.Z));
+		//The test point as seen from the line's start
+		double pX = TestPt.X - LineStart.X, pY = TestPt.Y - LineStart.Y, pZ = TestPt.Z - LineStart.Z;
 
-		double realConverted = (Math.Sqrt((TestPt.X * TestPt.X) + (TestPt.Y * TestPt.Y) + (TestPt.Z * TestPt.Z)));
+		double UV = ((u * pX) + (v * pY) + (w * pZ));
 
-		double conDot = UV / realConverted;
+		//Its squared distance from the start, less the square of its projection along the line
+		double realConverted = (pX * pX) + (pY * pY) + (pZ * pZ);
 
-		return (Math.Sqrt(t - (conDot * conDot)) );
+		double conDot = UV / Math.Sqrt(t);
+
+		return (Math.Sqrt(Math.Max(0, realConverted - (conDot * conDot))) );
 
 	}	
 	
@@ -1095,20 +1096,16 @@ public class clsMath
 			double tempY = 0;
 			double tempZ = 0;
 
-		double A1 = (Math.Sqrt((Line2_Start.X * Line2_Start.X) + (Line2_Start.Y * Line2_Start.Y) + (Line2_Start.Z * Line2_Start.Z)));
-		double A2 = (Math.Sqrt((Line2_End.X * Line2_End.X) + (Line2_End.Y * Line2_End.Y) + (Line2_End.Z * Line2_End.Z)));
-		double dA = ((Line2_Start.X * Line2_End.X) + (Line2_Start.Y * Line2_End.Y) + (Line2_Start.Z * Line2_End.Z));
-		if (dA == (A1 * A2) )
+		//the cross product of the two directions is their common normal, zero when they are parallel
+		VectorCrossProduct(ref tempX, ref tempY, ref tempZ, Line1_End.X - Line1_Start.X, Line1_End.Y - Line1_Start.Y, Line1_End.Z - Line1_Start.Z, Line2_End.X - Line2_Start.X, Line2_End.Y - Line2_Start.Y, Line2_End.Z - Line2_Start.Z);
+		if (IsZero(Math.Sqrt((tempX * tempX) + (tempY * tempY) + (tempZ * tempZ)), ZERO))
 		{
 			//the lines are parallel, so just return the distance using the PointToLine method
 			return (DistancePointToLine3D(Line2_End, Line1_Start, Line1_End));
 		}
 		else {
-			
-		   VectorCrossProduct(ref tempX, ref tempY, ref tempZ, Line2_Start.X, Line2_Start.Y, Line2_Start.Z, Line2_End.X, Line2_End.Y, Line2_End.Z);
-		   	
-	
-			return (DistancePointToPlane(Line1_Start.X, Line1_Start.Y, Line1_Start.Z, Line1_End.X, Line1_End.Y, Line1_End.Z, tempX, tempY, tempZ));
+			//the distance along the common normal from line 1 to line 2
+			return (DistancePointToPlane(Line1_Start.X, Line1_Start.Y, Line1_Start.Z, Line2_Start.X, Line2_Start.Y, Line2_Start.Z, tempX, tempY, tempZ));
 		}
 
 	}
@@ -1646,9 +1643,9 @@ public class clsMath
 	{
 		var retVector = new pt3D();
 
-		retVector.X = Vector1.Y * (Vector2.Z - Vector1.Z) * Vector2.Y;
-		retVector.Y = Vector1.Z * (Vector2.X - Vector1.X) * Vector2.Z;
-		retVector.Z = Vector1.X * (Vector2.Y - Vector1.Y) * Vector2.X;
+		retVector.X = Vector1.Y * Vector2.Z - Vector1.Z * Vector2.Y;
+		retVector.Y = Vector1.Z * Vector2.X - Vector1.X * Vector2.Z;
+		retVector.Z = Vector1.X * Vector2.Y - Vector1.Y * Vector2.X;
 
 		return retVector;
 	}
@@ -1756,7 +1753,7 @@ public class clsMath
 		{
 			return "HORIZONTAL";
 		}
-		else if (slope.ToString() == "NaN")
+		else if (slope.ToString() == "NaN" || double.IsInfinity(slope))
 		{
 			return "VERTICAL";
 		}
@@ -1785,7 +1782,7 @@ public class clsMath
 		{
 			return "HORIZONTAL";
 		}
-		else if (slope.ToString() == "NaN")
+		else if (slope.ToString() == "NaN" || double.IsInfinity(slope))
 		{
 			return "VERTICAL";
 		}
@@ -1834,7 +1831,8 @@ public class clsMath
 		int end;
 		double Area;
 
-	    var v1 = VectorCrossProduct3D(points[start], points[start + 1]);
+	    // The normal comes from the first two edges.
+	    var v1 = VectorCrossProduct3D(VectorSubract3D(points[start], points[start + 1]), VectorSubract3D(points[start + 1], points[start + 2]));
 	    var NormalizedLength = (Math.Sqrt(Math.Pow(Math.Abs(v1.X), 2) + Math.Pow(Math.Abs(v1.Y), 2) + Math.Pow(Math.Abs(v1.Z), 2)));
 	    var X = Math.Abs(v1.X);
 	    var Y = Math.Abs(v1.Y);
@@ -1872,13 +1870,13 @@ public class clsMath
         switch (ExcludeCoord)
    		{
    		case  1:
-   			Area = Area  * NormalizedLength / (2 * X);
+   			Area = Area  * NormalizedLength / X;
    			break;
    		case  2:
-   		    Area = Area  * NormalizedLength / (2 * Y);
+   		    Area = Area  * NormalizedLength / Y;
    			break;
    		default:
-   			Area = Area  * NormalizedLength / (2 * Z);
+   			Area = Area  * NormalizedLength / Z;
    			break;
    		}
 
@@ -2103,12 +2101,12 @@ public class clsMath
 		MovePoint2D(ref pt2X, ref pt2Y, ptOffsetX, ptOffsetY);
 	}
 	
-	public void MoveLine2D(pt2D pt1, pt2D pt2, ref pt2D ptOffset)
+	public void MoveLine2D(ref pt2D pt1, ref pt2D pt2, ref pt2D ptOffset)
 	{
 		MoveLine2D(ref pt1.X, ref pt1.Y, ref pt2.X, ref pt2.Y, ptOffset.X, ptOffset.Y);
 	}
 	
-	public void MoveLine2D(pt3D pt1, pt3D pt2, ref pt3D ptOffset)
+	public void MoveLine2D(ref pt3D pt1, ref pt3D pt2, ref pt3D ptOffset)
 	{
 		MoveLine2D(ref pt1.X, ref pt1.Y, ref pt2.X, ref pt2.Y, ptOffset.X, ptOffset.Y);
 	}
@@ -2120,7 +2118,7 @@ public class clsMath
 		MovePoint3D(ref pt2X, ref pt2Y, ref pt2Z, ptOffsetX, ptOffsetY, ptOffsetZ);
 	}
 	
-	public void MoveLine3D(pt3D pt1, pt3D pt2, ref pt3D ptOffset)
+	public void MoveLine3D(ref pt3D pt1, ref pt3D pt2, ref pt3D ptOffset)
 	{
 		MoveLine3D(ref pt1.X, ref pt1.Y, ref pt1.Z, ref pt2.X, ref pt2.Y, ref pt2.Z, ptOffset.X, ptOffset.Y, ptOffset.Z);
 	}
@@ -2323,7 +2321,7 @@ public class clsMath
     /// <summary>
     /// Closes the ring on a local copy if needed. Array.Resize makes a new array, so the caller's
     /// array is not touched. Then the standard centroid sums are applied, divided by 6 times the
-    /// signed area.
+    /// signed area, which is AreaPolygon2D with its sign turned (it is negative counterclockwise).
     /// </summary>
     public pt2D CentroidPolygon2D(pt2D[] points)
 	{
@@ -2370,8 +2368,8 @@ public class clsMath
 		
 		Area = AreaPolygon2D(points);
 		
-		Centroid.X = Math.Abs((Centroid.X / 6 / Area));
-		Centroid.Y = Math.Abs((Centroid.Y / 6 / Area));
+		Centroid.X = Centroid.X / 6 / -Area;
+		Centroid.Y = Centroid.Y / 6 / -Area;
 		return (Centroid);
 	}
 	
@@ -2420,8 +2418,8 @@ public class clsMath
 		}
 		Area = AreaPolygon2D(points);
 
-		Centroid.X = Math.Abs((Centroid.X / 6 / Area));
-		Centroid.Y = Math.Abs((Centroid.Y / 6 / Area));
+		Centroid.X = Centroid.X / 6 / -Area;
+		Centroid.Y = Centroid.Y / 6 / -Area;
 		Centroid.Z = 0;
 
 		return Centroid;
@@ -2632,7 +2630,7 @@ public class clsMath
 		} 
 		else
 		{
-			return (PIx1 * Math.Sign(Value));
+			return (Value > 0 ? 0 : PIx1);
 		}
 	}
 	
@@ -2873,19 +2871,17 @@ public class clsMath
 	}
 	
 	/// <summary>
-	/// IsPointOnLine alone accepts points past the ends. The bounding box of the two endpoints then
-	/// limits the result to the stretch between them.
+	/// IsPointOnLine alone accepts points past the ends. The bounding box of the two endpoints, within
+	/// ZERO, then limits the result to the stretch between them; a level or plumb segment's box is
+	/// flat.
 	/// </summary>
 	public bool IsPointOnLineSegment(double pt1X, double pt1Y, double pt2X, double pt2Y, double ptTestX, double ptTestY) 
 	{
 		
-		//A point on a line can be determined by generating an artificial line segment and using the IsPointInPolygon function
 		if (IsPointOnLine(pt1X, pt1Y, pt2X, pt2Y, ptTestX, ptTestY))
 		{
-			// The closed five-point rectangle returned here has the form IsPointInPolygon2D
-			// expects.
-			var lineSegment = CreateRangeBlock(pt1X, pt1Y, pt2X, pt2Y);
-			return IsPointInPolygon2D(lineSegment, ptTestX, ptTestY);
+			return ptTestX >= Math.Min(pt1X, pt2X) - ZERO && ptTestX <= Math.Max(pt1X, pt2X) + ZERO
+				&& ptTestY >= Math.Min(pt1Y, pt2Y) - ZERO && ptTestY <= Math.Max(pt1Y, pt2Y) + ZERO;
 		}
 		
 		return false;
@@ -3003,8 +2999,8 @@ public class clsMath
 		if (PointOfLineIntersection(start1X, start1Y, end1X, end1Y, start2X, start2Y, end2X, end2Y, ref ptIntersectX, ref ptIntersectY))
 		{
 			//See if the returned intersection point exists on both line segments
-		    var onLineSeg1 = IsPointOnLine(start1X, start1Y, end1X, end1Y, ptIntersectX, ptIntersectY);
-		    var onLineSeg2 = IsPointOnLine(start2X, start2Y, end2X, end2Y, ptIntersectX, ptIntersectY);
+		    var onLineSeg1 = IsPointOnLineSegment(start1X, start1Y, end1X, end1Y, ptIntersectX, ptIntersectY);
+		    var onLineSeg2 = IsPointOnLineSegment(start2X, start2Y, end2X, end2Y, ptIntersectX, ptIntersectY);
 		    return onLineSeg1 && onLineSeg2;
 		}
 	
@@ -3238,12 +3234,7 @@ public class clsMath
 		}
 		double ua = ((Line2Pt2.X - Line2Pt1.X) * (Line1Pt1.Y - Line2Pt1.Y) - (Line2Pt2.Y - Line2Pt1.Y) * (Line1Pt1.X - Line2Pt1.X));
 		double ub = ((Line1Pt2.X - Line1Pt1.X) * (Line1Pt1.Y - Line2Pt1.Y) - (Line1Pt2.Y - Line1Pt1.Y) * (Line1Pt1.X - Line2Pt1.X));
-		
-		//If they are lines (not segments) and they are parallel, then they arent colinear
-		if (IsZero(ua, ZERO) && IsZero(ub, ZERO))
-		{
-			return false;
-		}
+
 		// ua is a fraction of Line1's length. For example, with Line1 (0,0)-(4,0) and Line2
 		// (2,-1)-(2,1), Denom = 8, ua = 0.5, and the result is (2,0).
 		ua = ua / Denom;

@@ -397,7 +397,7 @@ namespace JaldaLor
         /// <summary>
         /// Each entry's length minus 2 gives its precision setting through PrecisionValueToSetting.
         /// </summary>
-        private string[] Precisions = { "0.", "0.1", "0.12", "0.123", "0.1234", "0.12345", "0.123456", "0.1234567", "0.12345678", "0.12345679" };
+        private string[] Precisions = { "0.", "0.1", "0.12", "0.123", "0.1234", "0.12345", "0.123456", "0.1234567", "0.12345678", "0.123456789" };
 
         private string[] CaseValues = { "Upper", "Lower", "Proper", "As Is" };
 

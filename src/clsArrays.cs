@@ -198,10 +198,9 @@ namespace JaldaLor
         }
 
         /// <summary>
-        /// Has the same layout as the string overload: Count + 1 slots with a trailing zero. Here
-        /// arrOut is passed by value.
+        /// Has the same layout as the string overload: Count + 1 slots with a trailing zero.
         /// </summary>
-        public void FromCollection(Microsoft.VisualBasic.Collection inCollection, long[] arrOut)
+        public void FromCollection(Microsoft.VisualBasic.Collection inCollection, ref long[] arrOut)
         {
             int x = -1;
             arrOut = new long[inCollection.Count + 1];
@@ -221,7 +220,7 @@ namespace JaldaLor
         /// <summary>
         /// Has the same layout as the string overload: Count + 1 slots with a trailing zero.
         /// </summary>
-        public void FromCollection(Microsoft.VisualBasic.Collection inCollection, int[] arrOut)
+        public void FromCollection(Microsoft.VisualBasic.Collection inCollection, ref int[] arrOut)
         {
             int x = -1;
             arrOut = new int[inCollection.Count + 1];
@@ -241,7 +240,7 @@ namespace JaldaLor
         /// <summary>
         /// Has the same layout as the string overload: Count + 1 slots with a trailing zero.
         /// </summary>
-        public void FromCollection(Microsoft.VisualBasic.Collection inCollection, short[] arrOut)
+        public void FromCollection(Microsoft.VisualBasic.Collection inCollection, ref short[] arrOut)
         {
             int x = -1;
             arrOut = new short[inCollection.Count + 1];
@@ -261,7 +260,7 @@ namespace JaldaLor
         /// <summary>
         /// Has the same layout as the string overload: Count + 1 slots with a trailing zero.
         /// </summary>
-        public void FromCollection(Microsoft.VisualBasic.Collection inCollection, byte[] arrOut)
+        public void FromCollection(Microsoft.VisualBasic.Collection inCollection, ref byte[] arrOut)
         {
             int x = -1;
             arrOut = new byte[inCollection.Count + 1];
@@ -281,7 +280,7 @@ namespace JaldaLor
         /// <summary>
         /// Has the same layout as the string overload: Count + 1 slots with a trailing zero.
         /// </summary>
-        public void FromCollection(Microsoft.VisualBasic.Collection inCollection, double[] arrOut)
+        public void FromCollection(Microsoft.VisualBasic.Collection inCollection, ref double[] arrOut)
         {
             int x = -1;
             arrOut = new double[inCollection.Count + 1];
@@ -301,7 +300,7 @@ namespace JaldaLor
         /// <summary>
         /// Has the same layout as the string overload: Count + 1 slots with a trailing zero.
         /// </summary>
-        public void FromCollection(Microsoft.VisualBasic.Collection inCollection, float[] arrOut)
+        public void FromCollection(Microsoft.VisualBasic.Collection inCollection, ref float[] arrOut)
         {
             int x = -1;
             arrOut = new float[inCollection.Count + 1];
@@ -369,7 +368,7 @@ namespace JaldaLor
                 }
             }
 
-            FromCollection(oNew, iArray);
+            FromCollection(oNew, ref iArray);
 
             return oNew.Count;
         }
@@ -393,7 +392,7 @@ namespace JaldaLor
                 }
             }
 
-            FromCollection(oNew, iArray);
+            FromCollection(oNew, ref iArray);
 
             return oNew.Count;
         }
@@ -418,7 +417,7 @@ namespace JaldaLor
                 }
             }
 
-            FromCollection(oNew, iArray);
+            FromCollection(oNew, ref iArray);
 
             return oNew.Count;
         }
@@ -443,7 +442,7 @@ namespace JaldaLor
                 }
             }
 
-            FromCollection(oNew, iArray);
+            FromCollection(oNew, ref iArray);
 
             return oNew.Count;
         }
@@ -467,7 +466,7 @@ namespace JaldaLor
                 }
             }
 
-            FromCollection(oNew, iArray);
+            FromCollection(oNew, ref iArray);
 
             return oNew.Count;
         }
@@ -492,7 +491,7 @@ namespace JaldaLor
                 }
             }
 
-            FromCollection(oNew, iArray);
+            FromCollection(oNew, ref iArray);
 
             return oNew.Count;
         }

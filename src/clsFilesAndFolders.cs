@@ -333,10 +333,11 @@ namespace JaldaLor
                 // Resets the shared accumulator before the recursive walk fills it.
                 colFiles = new Microsoft.VisualBasic.Collection();
                 GetSubFileCollection(inPath);
-                // A one-element array is passed by ref; FromCollection fills or replaces it.
+                // A one-element array is passed by ref; FromCollection fills or replaces it. Its
+                // trailing empty slot is left out of the match.
                 string[] outArray = new string[1];
                 mArray.FromCollection(colFiles, ref outArray);
-                return mArray.FindMatching(strFilter, outArray);
+                return mArray.FindMatching(strFilter, outArray.Take(colFiles.Count).ToArray());
             }
             catch
             {
@@ -381,7 +382,7 @@ namespace JaldaLor
                 else
                 {
                     string[] arrayPaths = Directory.GetFiles(inPath);
-                    mArray.ToCollection(arrayPaths, ref colFiles);
+                    foreach (string strFile in arrayPaths) colFiles.Add(strFile);
                     string[] arrayFolders = Directory.GetDirectories(inPath);
                     // LBound and UBound give 0 and Length-1, so an empty folder array runs the
                     // loop zero times.
@@ -434,7 +435,7 @@ namespace JaldaLor
                 else
                 {
                     string[] arrayPaths = Directory.GetDirectories(inPath);
-                    mArray.ToCollection(arrayPaths, ref colFolders);
+                    foreach (string strPath in arrayPaths) colFolders.Add(strPath);
                     for (int iLoop = Microsoft.VisualBasic.Information.LBound(arrayPaths, 1); iLoop <= Microsoft.VisualBasic.Information.UBound(arrayPaths, 1); iLoop++)
                     {
                         GetSubFolderCollection(arrayPaths[iLoop]);
@@ -450,14 +451,14 @@ namespace JaldaLor
             }
         }
         /// <summary>
-        /// Splits on backslash only; a path that uses forward slashes comes back whole. A trailing
-        /// backslash gives an empty string.
+        /// Splits on backslash and on this system's separator. A trailing separator gives an empty
+        /// string.
         /// </summary>
         public string GetFolderFromPath(string inPath)
         {
             try
             {
-                string[] arrayData = inPath.Split(@"\".ToCharArray());
+                string[] arrayData = inPath.Split('\\', Path.DirectorySeparatorChar);
                 return arrayData[Microsoft.VisualBasic.Information.UBound(arrayData, 1)];
             }
             catch
@@ -501,11 +502,11 @@ namespace JaldaLor
             }
             else
             {
-                string[] words = inPath.Split('\\');
+                string[] words = inPath.Split('\\', Path.DirectorySeparatorChar);
                 string newPath = words[0];
                 for (int i = 1; i < words.GetLength(0); i++)
                 {
-                    newPath += "\\" + words[i];
+                    newPath += Path.DirectorySeparatorChar + words[i];
                     if (!Directory.Exists(newPath))
                     {
                         Directory.CreateDirectory(newPath);

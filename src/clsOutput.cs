@@ -263,7 +263,7 @@ namespace JaldaLor {
                     // LBound to UBound covers the whole array, whatever its lower bound.
                     var loopTo = Microsoft.VisualBasic.Information.UBound((System.Array)strColHeaders, 1);
                     for (i = Microsoft.VisualBasic.Information.LBound((System.Array)strColHeaders, 1); i <= loopTo; i++) {
-                        this.tsOut.WriteLine("\t\t<th align=\"top\" align=\"left\">");
+                        this.tsOut.WriteLine("\t\t<th valign=\"top\" align=\"left\">");
                         string strColData = "\t\t\t";
                         if (Microsoft.VisualBasic.Strings.Len(strColHeaders[i]) == 0)
                             strColData += "&nbsp;";
@@ -520,7 +520,7 @@ namespace JaldaLor {
             string strNew = Microsoft.VisualBasic.Strings.Replace(iStr, "&", "&amp;");
             strNew = Microsoft.VisualBasic.Strings.Replace(strNew, ">", "&gt;");
             strNew = Microsoft.VisualBasic.Strings.Replace(strNew, "<", "&lt;");
-            strNew = Microsoft.VisualBasic.Strings.Replace(strNew, "™", "&#153");
+            strNew = Microsoft.VisualBasic.Strings.Replace(strNew, "™", "&#153;");
             strNew = Microsoft.VisualBasic.Strings.Replace(strNew, "©", "&copy;");
             strNew = Microsoft.VisualBasic.Strings.Replace(strNew, "®", "&reg;");
             // A line break becomes a paragraph break, which only fits text already inside <p>.

@@ -210,26 +210,26 @@ namespace JaldaLor {
                                 this.pipeDict.Add(currItem.ID, currItem);
                             }
 
-                            if (this.MaterialList.Count == 0) {
-                                switch (currItem.Material.ID) {
-                                    case MaterialID.STEEL_ALUM: {
+                            switch (currItem.Material.ID) {
+                                case MaterialID.STEEL_ALUM: {
+                                        if (this.MaterialList.Contains("ALUMINUM") == false)
                                             this.MaterialList.Add("ALUMINUM");
+                                        if (this.MaterialList.Contains("STEEL") == false)
                                             this.MaterialList.Add("STEEL");
-                                            break;
-                                        }
+                                        break;
+                                    }
 
-                                    case MaterialID.ALUMINUM: {
-                                            if (this.MaterialList.Contains("ALUMINUM") == false)
-                                                this.MaterialList.Add("ALUMINUM");
-                                            break;
-                                        }
+                                case MaterialID.ALUMINUM: {
+                                        if (this.MaterialList.Contains("ALUMINUM") == false)
+                                            this.MaterialList.Add("ALUMINUM");
+                                        break;
+                                    }
 
-                                    case MaterialID.STEEL: {
-                                            if (this.MaterialList.Contains("STEEL") == false)
-                                                this.MaterialList.Add("STEEL");
-                                            break;
-                                        }
-                                }
+                                case MaterialID.STEEL: {
+                                        if (this.MaterialList.Contains("STEEL") == false)
+                                            this.MaterialList.Add("STEEL");
+                                        break;
+                                    }
                             }
                         }
                     }
