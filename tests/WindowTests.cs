@@ -64,6 +64,7 @@ namespace JaldaLor.Tests
         public void StartSelectsTheTabSwitchAndListsTheFolderArgument()
         {
             Make(Path.Combine(dir, "dwgs", "a.dwg"), "AC1032\n");
+            string single = Make(Path.Combine(dir, "b.dwg"), "AC1027\n");
             string probe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Tests.exe");
             Func<string, string[]> start = args =>
             {
@@ -73,7 +74,8 @@ namespace JaldaLor.Tests
                 return lines;
             };
             Assert.Equal(new[] { "Earthwork" }, start("/Earthwork"));
-            Assert.Equal(new[] { "Clear Cache", Path.Combine(dir, "dwgs", "a.dwg") + "|AutoCAD 2018" }, start(Path.Combine(dir, "dwgs")));
+            Assert.Equal(new[] { "Clear Cache", Path.Combine(dir, "dwgs", "a.dwg") + "|AutoCAD 2018", single + "|AutoCAD 2013/2014/2015/2016" },
+                start(Path.Combine(dir, "dwgs") + " " + single));
         }
 
         [Fact]
@@ -96,6 +98,9 @@ namespace JaldaLor.Tests
             Call(form, typeof(frmMain), "SaveToCSV", Path.GetFullPath("list.csv"));
             string[] csv = File.ReadAllLines("list.csv");
             Assert.Equal("\"" + Path.GetFullPath("dwgs/sub/a.dwg") + "\",\"AutoCAD 2018\",\"Unknown\"", csv[csv.Length - 2]);
+
+            form.ExitToolStripMenuItem.PerformClick();
+            Assert.True(form.IsDisposed);
         }
 
         [Fact]
@@ -207,12 +212,21 @@ namespace JaldaLor.Tests
         {
             string[] xml = { EarthworkTests.WriteXml(dir, "North", 10, 20, 30), EarthworkTests.WriteXml(dir, "South", 10, 10) };
             string report = Path.Combine(dir, "Earthwork.xlsx");
+            clsAppSettings saved = new clsAppSettings();
+            clsAppSettings.EarthworkSettings options = saved.LoadEarthworkSettings();
+            options.AllDetailsToOneSummary = true;
+            saved.SaveEarthworkSettings(options);
             Open();
             Tab("tabEarthWork");
             foreach (string x in xml) Call(form, typeof(frmMain), "GetAlignmentInfo", x);
             form.txtReportFileName.Text = report;
+            form.txtCut.Text = "1.5";
             form.btnCreate.PerformClick();
             Assert.Equal("Processing Completed", form.lblEarthworkMessage.Text);
+            // A details run saves the factors and keeps the summary option it loaded.
+            options = new clsAppSettings().LoadEarthworkSettings();
+            Assert.Equal(1.5, options.efCut);
+            Assert.True(options.AllDetailsToOneSummary);
 
             form.TabControl1.SelectedTab = form.TabControl1.TabPages["ewSummary"];
             form.radSummarySeparate.Checked = true;
