@@ -7,17 +7,12 @@ namespace JaldaLor.Tests
 {
     public class DwgAndOutputTests
     {
-        private static string Scratch(string name)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "jaldalor-tests");
-            Directory.CreateDirectory(dir);
-            return Path.Combine(dir, name);
-        }
+        private static readonly string dir = Scratch.Folder("dwg");
 
         [Fact]
         public void DwgVersionsAreReadFromTheFileHeaderAndRegistryMarker()
         {
-            string known = Scratch("known.dwg"), unknown = Scratch("unknown.dwg"), shortFile = Scratch("short.dwg"), marked = Scratch("marked.dwg");
+            string known = Path.Combine(dir, "known.dwg"), unknown = Path.Combine(dir, "unknown.dwg"), shortFile = Path.Combine(dir, "short.dwg"), marked = Path.Combine(dir, "marked.dwg");
             File.WriteAllText(known, "AC1032 rest of header\n");
             File.WriteAllText(unknown, "AC9999\n");
             File.WriteAllText(shortFile, "AC1\n");
@@ -36,7 +31,7 @@ namespace JaldaLor.Tests
         [Fact]
         public void CsvIsWrittenAsSaveToCsvDoes()
         {
-            string file = Scratch("versions.csv");
+            string file = Path.Combine(dir, "versions.csv");
             clsOutput myO = new clsOutput();
             Assert.True(myO.OpenTextFile_ForWrite(file));
             myO.CSV_WriteHeader("DWG Version Information");

@@ -15,14 +15,6 @@ namespace JaldaLor.Tests
         private static pt2D P(double x, double y) => new pt2D { X = x, Y = y };
         private static pt3D P(double x, double y, double z) => new pt3D { X = x, Y = y, Z = z };
 
-        private static string Folder(string name)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "jaldalor-tests", name);
-            if (Directory.Exists(dir)) Directory.Delete(dir, true);
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         [Fact]
         public void AnglesAndBearings()
         {
@@ -95,7 +87,7 @@ namespace JaldaLor.Tests
         [Fact]
         public void FilesAndFoldersAreListedCopiedAndCreated()
         {
-            string dir = Folder("files");
+            string dir = Scratch.Folder("files");
             string tmpl = Path.Combine(dir, "Tmpl");
             Directory.CreateDirectory(Path.Combine(tmpl, "Tmpl sheets"));
             File.WriteAllText(Path.Combine(tmpl, "Tmpl.dwg"), "a");
@@ -128,7 +120,7 @@ namespace JaldaLor.Tests
         [Fact]
         public void HtmlReportCellsAndEntities()
         {
-            string file = Path.Combine(Folder("html"), "r.html");
+            string file = Path.Combine(Scratch.Folder("html"), "r.html");
             clsOutput o = new clsOutput();
             o.OpenTextFile_ForWrite(file);
             o.HTML_OpenTable(new[] { "Name" });

@@ -5,18 +5,10 @@ namespace JaldaLor.Tests
 {
     public class SrvTests
     {
-        private static string Folder(string name)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "jaldalor-tests", name);
-            if (Directory.Exists(dir)) Directory.Delete(dir, true);
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         [Fact]
         public void SrvBecomesPointAndBreaklineFiles()
         {
-            string dir = Folder("srv");
+            string dir = Scratch.Folder("srv");
             string srv = Path.Combine(dir, "site.srv");
             File.WriteAllLines(srv, new[]
             {
@@ -40,7 +32,7 @@ namespace JaldaLor.Tests
         [Fact]
         public void PointsOnlyAndBinaryFilesAreReported()
         {
-            string dir = Folder("srv-bad");
+            string dir = Scratch.Folder("srv-bad");
             string points = Path.Combine(dir, "points.srv"), binary = Path.Combine(dir, "binary.srv");
             File.WriteAllText(points, "G 1 1000 5000 100 EP\n");
             File.WriteAllBytes(binary, new byte[] { (byte)'G', 0, (byte)' ', (byte)'1' });

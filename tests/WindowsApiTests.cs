@@ -7,18 +7,10 @@ namespace JaldaLor.Tests
 {
     public class WindowsApiTests
     {
-        private static string ScratchFolder(string name)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "jaldalor-tests", name);
-            if (Directory.Exists(dir)) Directory.Delete(dir, true);
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         [Fact]
         public void IniSectionIsSavedAndLoadedBack()
         {
-            string dir = ScratchFolder("ini");
+            string dir = Scratch.Folder("ini");
             string ini = Path.Combine(dir, "Replication.ini");
             using (clsIniFile myIni = new clsIniFile())
             {
@@ -42,7 +34,7 @@ namespace JaldaLor.Tests
         [Fact]
         public void WhoIsLockingNamesTheHolderAndLocalProcessKillEndsIt()
         {
-            string dir = ScratchFolder("lock");
+            string dir = Scratch.Folder("lock");
             string held = Path.Combine(dir, "held.txt"), free = Path.Combine(dir, "free.txt");
             File.WriteAllText(held, "x");
             File.WriteAllText(free, "x");
@@ -68,7 +60,7 @@ namespace JaldaLor.Tests
         [Fact]
         public void ReplicationPathsPointIntoTheDestinationAndTheIniFormCollectWrites()
         {
-            string dir = ScratchFolder("replicate");
+            string dir = Scratch.Folder("replicate");
             string source = Path.Combine(dir, "Job1"), dest = Path.Combine(dir, "Design");
             Directory.CreateDirectory(source);
             clsAppSettings settings = new clsAppSettings();
