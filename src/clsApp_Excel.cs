@@ -80,8 +80,7 @@ namespace JaldaLor
                 return xlApp != null;
             }
 
-            string exeName = Path.GetFileNameWithoutExtension(APP_EXE);
-            return Process.GetProcesses().Any(p => string.Equals(p.ProcessName, exeName, StringComparison.OrdinalIgnoreCase));
+            return Process.GetProcessesByName(Path.GetFileNameWithoutExtension(APP_EXE)).Length > 0;
         }
 
         private static object GetRunningApp()
