@@ -56,7 +56,6 @@ namespace JaldaLor
 
         private void SetEarthwork()
         {
-            myData = FormDefaults;
             myData.ReportFileName = "Earthwork";
             // isFirst is true only until the list view's first column click. Until then this
             // copies the saved factors and options into myData and the checkboxes.

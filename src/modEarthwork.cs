@@ -779,7 +779,6 @@ namespace JaldaLor
                     // subtotal row and one more row. This loop resizes the detail rows to the
                     // sheet count and records the resulting row numbers.
                     rowPosition = 5;
-                    int idTable = 1;
                     int oldStart;
 
 
@@ -858,7 +857,6 @@ namespace JaldaLor
 
                     //Write Division Rows
                     xlMessage = "";
-                    idTable = 1;
                     oldStart = 0;
 
                     foreach (int idDivision in ewSummary.SummaryIDs)
