@@ -1087,11 +1087,8 @@ public class clsMath
 	
 	public double DistanceLineToLine(pt3D Line1_Start, pt3D Line1_End, pt3D Line2_Start, pt3D Line2_End)
 	{
-		//determine if the lines are parallel
-		// if the returned distance = 0, then the lines are parallel
 		//Finds the distance between the two lines
 
-		//lines are not parallel, calculate the angle using the dot product
 			double tempX = 0;
 			double tempY = 0;
 			double tempZ = 0;
@@ -3233,12 +3230,10 @@ public class clsMath
 			return false;
 		}
 		double ua = ((Line2Pt2.X - Line2Pt1.X) * (Line1Pt1.Y - Line2Pt1.Y) - (Line2Pt2.Y - Line2Pt1.Y) * (Line1Pt1.X - Line2Pt1.X));
-		double ub = ((Line1Pt2.X - Line1Pt1.X) * (Line1Pt1.Y - Line2Pt1.Y) - (Line1Pt2.Y - Line1Pt1.Y) * (Line1Pt1.X - Line2Pt1.X));
 
 		// ua is a fraction of Line1's length. For example, with Line1 (0,0)-(4,0) and Line2
 		// (2,-1)-(2,1), Denom = 8, ua = 0.5, and the result is (2,0).
 		ua = ua / Denom;
-		ub = ub / Denom;
 		ptIntersect.X = Line1Pt1.X + ua * (Line1Pt2.X - Line1Pt1.X);
 		ptIntersect.Y = Line1Pt1.Y + ua * (Line1Pt2.Y - Line1Pt1.Y);
 		return true;

@@ -382,7 +382,10 @@ namespace JaldaLor
                 else
                 {
                     string[] arrayPaths = Directory.GetFiles(inPath);
-                    foreach (string strFile in arrayPaths) colFiles.Add(strFile);
+                    foreach (string strFile in arrayPaths)
+                    {
+                        colFiles.Add(strFile);
+                    }
                     string[] arrayFolders = Directory.GetDirectories(inPath);
                     // LBound and UBound give 0 and Length-1, so an empty folder array runs the
                     // loop zero times.
@@ -435,7 +438,10 @@ namespace JaldaLor
                 else
                 {
                     string[] arrayPaths = Directory.GetDirectories(inPath);
-                    foreach (string strPath in arrayPaths) colFolders.Add(strPath);
+                    foreach (string strPath in arrayPaths)
+                    {
+                        colFolders.Add(strPath);
+                    }
                     for (int iLoop = Microsoft.VisualBasic.Information.LBound(arrayPaths, 1); iLoop <= Microsoft.VisualBasic.Information.UBound(arrayPaths, 1); iLoop++)
                     {
                         GetSubFolderCollection(arrayPaths[iLoop]);

@@ -28,22 +28,5 @@ namespace JaldaLor.Tests
             Assert.Equal("AutoCAD 2018", modUtilities.GetDwgRegVersion(marked));
         }
 
-        [Fact]
-        public void CsvIsWrittenAsSaveToCsvDoes()
-        {
-            string file = Path.Combine(dir, "versions.csv");
-            clsOutput myO = new clsOutput();
-            Assert.True(myO.OpenTextFile_ForWrite(file));
-            myO.CSV_WriteHeader("DWG Version Information");
-            myO.CSV_WriteLine("");
-            myO.CSV_WriteTableRow(new[] { "Filename", "DWG Version", "Last Saved In" });
-            myO.CSV_WriteTableRow(new[] { "a.dwg", "AutoCAD 2018", "Unknown" });
-            myO.CloseTextFile_ForWrite();
-
-            string[] lines = File.ReadAllLines(file);
-            Assert.Equal("\"DWG Version Information\"", lines[0]);
-            Assert.StartsWith("Created by,", lines[1]);
-            Assert.Equal(new[] { "", "\"\"", "\"Filename\",\"DWG Version\",\"Last Saved In\"", "\"a.dwg\",\"AutoCAD 2018\",\"Unknown\"" }, lines.Skip(3));
-        }
     }
 }

@@ -81,22 +81,6 @@ namespace JaldaLor.Tests
             }
         }
 
-        [Fact]
-        public void PdfReportNameWritesAPdf()
-        {
-            modEarthwork.FormData data = DetailData(Path.Combine(dir, "Report.pdf"), WriteXml(dir, "Road", 10, 20));
-            Assert.True(modEarthwork.Earthwork_Process_Detail(data.xlName, data, new ProgressBar(), lbl), lbl.Text);
-            using (clsApp_Excel myX = new clsApp_Excel())
-            {
-                Assert.True(myX.AppStart());
-                Assert.True(myX.OpenFile(data.xlName, false));
-                Assert.False(myX.ImportCSV(data.FileName, "Earthwork", 1L, true));
-                Assert.True(myX.ExportPDF(data.pdfName, "Earthwork"));
-                myX.CloseFile(true);
-            }
-            Assert.StartsWith("%PDF", File.ReadAllText(data.pdfName));
-        }
-
         private static modEarthwork.FormData SummaryData(string xlName, params int[] divisions)
         {
             // As FormCollectSummary: division IDs above 0, sorted, each slot holding its sheets.

@@ -97,6 +97,8 @@ namespace JaldaLor.Tests
 
             Call(form, typeof(frmMain), "SaveToCSV", Path.GetFullPath("list.csv"));
             string[] csv = File.ReadAllLines("list.csv");
+            Assert.Equal(new[] { "\"DWG Version Information\"", "\"Filename\",\"DWG Version\",\"Last Saved In\"" }, new[] { csv[0], csv[csv.Length - 3] });
+            Assert.StartsWith("Created by,", csv[1]);
             Assert.Equal("\"" + Path.GetFullPath("dwgs/sub/a.dwg") + "\",\"AutoCAD 2018\",\"Unknown\"", csv[csv.Length - 2]);
 
             form.ExitToolStripMenuItem.PerformClick();
@@ -227,6 +229,11 @@ namespace JaldaLor.Tests
             options = new clsAppSettings().LoadEarthworkSettings();
             Assert.Equal(1.5, options.efCut);
             Assert.True(options.AllDetailsToOneSummary);
+            // A .pdf report name also exports the workbook as a PDF.
+            form.txtReportFileName.Text = Path.Combine(dir, "Earthwork.pdf");
+            form.btnCreate.PerformClick();
+            Assert.Equal("Processing Completed", form.lblEarthworkMessage.Text);
+            Assert.StartsWith("%PDF", File.ReadAllText(Path.Combine(dir, "Earthwork.pdf")));
 
             form.TabControl1.SelectedTab = form.TabControl1.TabPages["ewSummary"];
             form.radSummarySeparate.Checked = true;
@@ -242,13 +249,24 @@ namespace JaldaLor.Tests
         [Fact]
         public void SrvTabConvertsTheFile()
         {
-            string srv = Make("site.srv", "G 1 10 20 30 EP\nBEGIN C1 CURB\nG 2 11 21 31\nG 3 12 22 32\nEND\n");
+            string srv = Make("site.srv", string.Join("\n",
+                "# survey", "", "G 1 1000.0 5000.0 100.0 EP EDGE",
+                "BEGIN CURB1 CURB", "G 2 1001 5001 101", "G 3 1002 5002 102", "END",
+                "BEGIN HOUSE BLDG/ROOF", "G 4 1010 5010 110", "G 5 1011 5011 111", "END",
+                "BEGIN DITCH EWBDYX/WEAK", "G 6 1020 5020 120", "G 7 1021 5021 121", "END",
+                "BEGIN SHORT EW", "G 8 1030 5030 130", "END"));
             Open();
             Tab("tabSRVtoPOINT");
             form.txtSRVFilename.Text = srv;
             var boxes = MessageBoxes.Close(() => form.btnOK.PerformClick());
-            Assert.StartsWith(Messages.ResultFilesAreinSameDirectoryAsSRVFile, Assert.Single(boxes));
-            Assert.Equal(3, File.ReadAllLines("site.pnt").Length);
+
+            Assert.Equal(new[] { Messages.ResultFilesAreinSameDirectoryAsSRVFile + "\r\n" + dir }, boxes);
+            Assert.Equal(new[] { "1 1000.0 5000.0 100.0 EP EDGE", "2 1001 5001 101", "3 1002 5002 102", "4 1010 5010 110", "5 1011 5011 111", "6 1020 5020 120", "7 1021 5021 121", "8 1030 5030 130" },
+                File.ReadAllLines("site.pnt"));
+            Assert.Equal(new[] { "S 5001 1001 101 CURB1", " 5002 1002 102" }, File.ReadAllLines("site.flt"));
+            Assert.Equal(new[] { "S 5010 1010 110 HOUSE", " 5011 1011 111" }, File.ReadAllLines("site-bldg.flt"));
+            Assert.Equal(new[] { "P 5020 1020 120 DITCH", " 5021 1021 121" }, File.ReadAllLines("site-weak.flt"));
+            Assert.False(File.Exists("site-ew.flt"));
         }
 
         [Fact]

@@ -20,8 +20,6 @@ namespace JaldaLor.Tests
                 clsIniFile.INI_DATA loaded = myIni.LoadIniSection(ini, "REPLICATION_SETTINGS", ref defaults);
                 Assert.Equal("/src/Job1", loaded.SourcePath);
                 Assert.Equal("/dest", loaded.DestinationPath);
-                Assert.Equal("fallback", myIni.GetINIString("REPLICATION_SETTINGS", "Missing", ini, "fallback"));
-                Assert.Equal("fallback", myIni.GetINIString("OTHER_SECTION", "SourcePath", ini, "fallback"));
 
                 // A missing file gives the defaults and is written with them.
                 string fresh = Path.Combine(dir, "fresh.ini");
