@@ -410,12 +410,14 @@ public class clsMath
 		}
 		
 		
+		// As above, the sign is written once, before the whole angle; iDeg keeps it.
+		string sign = inValue < 0 ? "-" : "";
 		if (AddLeadingZero)
 		{
-		return ((inValue < 0 ? "-" : "") + Convert.ToString(Math.Abs(DecimalDegrees)) + strSymbol + " " + Strings.Format(minutes, "0#") + "' " + Strings.Format(dSec, "0#") + "\"");
+		return (sign + Convert.ToString(Math.Abs(DecimalDegrees)) + strSymbol + " " + Strings.Format(minutes, "0#") + "' " + Strings.Format(dSec, "0#") + "\"");
 		}
 		else{
-		return ((inValue < 0 ? "-" : "") + Convert.ToString(Math.Abs(DecimalDegrees)) + strSymbol  + " " + Convert.ToString(minutes) + "' " + Convert.ToString(dSec) + "\"");
+		return (sign + Convert.ToString(Math.Abs(DecimalDegrees)) + strSymbol  + " " + Convert.ToString(minutes) + "' " + Convert.ToString(dSec) + "\"");
 		}
 	}
 	

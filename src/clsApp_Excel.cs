@@ -1,10 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
 using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.FileIO;
 using static JaldaLor.AppConstants;
 
 namespace JaldaLor
@@ -69,14 +69,13 @@ namespace JaldaLor
         /// </summary>
         public bool IsRunning(bool closeRunning, bool useRunning)
         {
+            if ((closeRunning || useRunning) && xlApp == null) { xlApp = GetRunningApp(); }
             if (closeRunning)
             {
-                if (xlApp == null) { xlApp = GetRunningApp(); }
                 AppStop();
             }
             else if (useRunning)
             {
-                if (xlApp == null) { xlApp = GetRunningApp(); }
                 return xlApp != null;
             }
 
@@ -217,8 +216,13 @@ namespace JaldaLor
                 long row = startRow;
                 foreach (string line in File.ReadAllLines(csvFile, Encoding.UTF8))
                 {
-                    List<string> fields = SplitCSVLine(line);
-                    for (int col = 0; col < fields.Count; col++)
+                    // One parser a line, so that a blank line still takes its row.
+                    string[] fields;
+                    using (TextFieldParser parser = new TextFieldParser(new StringReader(line)) { Delimiters = new[] { "," }, TrimWhiteSpace = false })
+                    {
+                        fields = parser.ReadFields() ?? new string[0];
+                    }
+                    for (int col = 0; col < fields.Length; col++)
                     {
                         string field = fields[col];
                         if (field.Length == 0) { continue; }
@@ -236,30 +240,6 @@ namespace JaldaLor
             }
         }
 
-        /// <summary>
-        /// Splits one CSV line. A quoted field may hold commas, and "" in it stands for one quote.
-        /// </summary>
-        private static List<string> SplitCSVLine(string line)
-        {
-            List<string> fields = new List<string>();
-            StringBuilder field = new StringBuilder();
-            bool quoted = false;
-            for (int i = 0; i < line.Length; i++)
-            {
-                char c = line[i];
-                if (quoted)
-                {
-                    if (c != '"') { field.Append(c); }
-                    else if (i + 1 < line.Length && line[i + 1] == '"') { field.Append('"'); i++; }
-                    else { quoted = false; }
-                }
-                else if (c == '"') { quoted = true; }
-                else if (c == ',') { fields.Add(field.ToString()); field.Clear(); }
-                else { field.Append(c); }
-            }
-            fields.Add(field.ToString());
-            return fields;
-        }
         #endregion
 
         #region "Cells"
