@@ -208,12 +208,13 @@ public class clsMath
 	}
 	
 	/// <summary>
-	/// For example, 12, 30 and 45 give 12 + (30 + 45/60) / 60 = 12.5125.
+	/// For example, 12, 30 and 45 give 12 + (30 + 45/60) / 60 = 12.5125. Negative degrees turn the
+	/// whole angle, so -12, 30 and 45 give -12.5125.
 	/// </summary>
 	public double DMSToDecimalDegrees(double dDegrees, double dMinutes, double dSeconds)
 	{
 	
-			return (dDegrees + ((dMinutes + (dSeconds/60))/60));
+			return (dDegrees < 0 ? dDegrees - ((dMinutes + (dSeconds/60))/60) : dDegrees + ((dMinutes + (dSeconds/60))/60));
 
 	}
 	/// <summary>
@@ -234,7 +235,9 @@ public class clsMath
 		dtemp2 = Convert.ToDouble(Strings.Replace(strMinutes, "'", ""));
 		dtemp3 = Convert.ToDouble(Strings.Replace(strSeconds, "\"", ""));
 		
-			return (dtemp1 + ((dtemp2 + (dtemp3/60))/60));
+		// A leading minus, even on 0 degrees, turns the whole angle
+		double dms = Math.Abs(dtemp1) + ((dtemp2 + (dtemp3/60))/60);
+		return Strings.Trim(strDegrees).StartsWith("-") ? -dms : dms;
 
 	}
 	
@@ -246,7 +249,9 @@ public class clsMath
 	
 		ParseDMSString(strDMS, ref dtemp1, ref dtemp2, ref dtemp3);
 		
-			return (dtemp1 + ((dtemp2 + (dtemp3/60))/60));
+		// A leading minus, even on 0 degrees, turns the whole angle, as DecimalDegreesToDMS writes it
+		double dms = Math.Abs(dtemp1) + ((dtemp2 + (dtemp3/60))/60);
+		return Strings.Trim(strDMS).StartsWith("-") ? -dms : dms;
 
 	}
 	
@@ -2968,10 +2973,18 @@ public class clsMath
 		double m1 = SlopeOfLine2D(start1X, start1Y, end1X, end1Y);
 		double m2 = SlopeOfLine2D(start2X, start2Y, end2X, end2Y);
 		
-		if (Information.IsNothing(m1) && Information.IsNothing(m2))
+		if (double.IsInfinity(m1) && double.IsInfinity(m2))
 		{
 			//The slope is undefined for both lines, so we can conclude that they are parallel, so no intersection
 			return false;
+		}
+
+		//A vertical line fixes X; the other line gives Y there
+		if (double.IsInfinity(m1) || double.IsInfinity(m2))
+		{
+			ptIntersectX = double.IsInfinity(m1) ? start1X : start2X;
+			ptIntersectY = double.IsInfinity(m1) ? m2 * ptIntersectX + YIntercept2D(start2X, start2Y, m2) : m1 * ptIntersectX + YIntercept2D(start1X, start1Y, m1);
+			return true;
 		}
 
 		//Identify lines as Parallel

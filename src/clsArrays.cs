@@ -1291,13 +1291,16 @@ namespace JaldaLor
         }
 
         /// <summary>
-        /// Takes the middle element, or the mean of the two middle elements, of the array in its
-        /// stored order. For an odd count of 5 starting at 0, the index is 4/2 = 2. An empty array
+        /// Takes the middle element, or the mean of the two middle elements, of the array in sorted
+        /// order. For an odd count of 5 starting at 0, the index is 4/2 = 2. An empty array
         /// has a count of 0, which counts as even, so it reads index -1 and throws.
         /// </summary>
         public double ArrayMedian(double[] iArray)
         {
             int iMedian;
+            // The median is read from a sorted copy; the caller's array keeps its order.
+            iArray = (double[])iArray.Clone();
+            Array.Sort(iArray);
             int iStart = Information.LBound(iArray, 1);
             int iEnd = Information.UBound(iArray, 1);
 
@@ -1325,6 +1328,9 @@ namespace JaldaLor
         public float ArrayMedian(float[] iArray)
         {
             int iMedian;
+            // The median is read from a sorted copy; the caller's array keeps its order.
+            iArray = (float[])iArray.Clone();
+            Array.Sort(iArray);
             int iStart = Information.LBound(iArray, 1);
             int iEnd = Information.UBound(iArray, 1);
 
@@ -1350,6 +1356,9 @@ namespace JaldaLor
         public long ArrayMedian(long[] iArray)
         {
             int iMedian;
+            // The median is read from a sorted copy; the caller's array keeps its order.
+            iArray = (long[])iArray.Clone();
+            Array.Sort(iArray);
             int iStart = Information.LBound(iArray, 1);
             int iEnd = Information.UBound(iArray, 1);
 
@@ -1375,6 +1384,9 @@ namespace JaldaLor
         public int ArrayMedian(int[] iArray)
         {
             int iMedian;
+            // The median is read from a sorted copy; the caller's array keeps its order.
+            iArray = (int[])iArray.Clone();
+            Array.Sort(iArray);
             int iStart = Information.LBound(iArray, 1);
             int iEnd = Information.UBound(iArray, 1);
 
@@ -1402,6 +1414,9 @@ namespace JaldaLor
         public short ArrayMedian(short[] iArray)
         {
             int iMedian;
+            // The median is read from a sorted copy; the caller's array keeps its order.
+            iArray = (short[])iArray.Clone();
+            Array.Sort(iArray);
             int iStart = Information.LBound(iArray, 1);
             int iEnd = Information.UBound(iArray, 1);
 
@@ -1427,6 +1442,9 @@ namespace JaldaLor
         public byte ArrayMedian(byte[] iArray)
         {
             int iMedian;
+            // The median is read from a sorted copy; the caller's array keeps its order.
+            iArray = (byte[])iArray.Clone();
+            Array.Sort(iArray);
             int iStart = Information.LBound(iArray, 1);
             int iEnd = Information.UBound(iArray, 1);
 

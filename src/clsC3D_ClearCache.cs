@@ -199,9 +199,13 @@ namespace JaldaLor
         /// <param name="VersionYear">Year of Civil3D version, such as 2014 or 20)16</param>
         public bool ClearCache(int VersionYear)
         {
-            // The return value is ignored, so an unsupported year still runs the three passes,
-            // using whatever paths an earlier call left behind.
-            SetCivil3DVersion(VersionYear);
+            // An unsupported year clears nothing: the paths an earlier call left behind are not
+            // this year's.
+            if (!SetCivil3DVersion(VersionYear))
+            {
+                ShowMain();
+                return false;
+            }
 
             // Cancel is reset before the form is shown, so a cancel left over from an earlier run
             // cannot stop this one at its first check.

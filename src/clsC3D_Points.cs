@@ -93,7 +93,7 @@ namespace JaldaLor
                 ptNumber = Convert.ToUInt32(strSplit[Information.LBound(strSplit, 1)]);
 
                 // now break off number from input string
-                strSplit = Strings.Split(strNumName, strSplit[Information.LBound(strSplit, 1)] + " -  ", 2);
+                strSplit = Strings.Split(strNumName, strSplit[Information.LBound(strSplit, 1)] + " - ", 2);
 
                 // extract name
                 ptName = strSplit[Information.UBound(strSplit, 1)];

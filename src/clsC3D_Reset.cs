@@ -578,7 +578,7 @@ namespace JaldaLor
                 {
                     if (Strings.InStr(myFiles[i], "3d", CompareMethod.Text) > 0)
                     {
-                        if (Strings.InStr(myFiles[i], C3DVersion, CompareMethod.Text) > 0)
+                        if (Strings.InStr(myFiles[i], myData.C3D_Version, CompareMethod.Text) > 0)
                         {
                             if (Strings.InStr(myFiles[i], "dalnolio", CompareMethod.Text) > 0)
                             {
@@ -608,8 +608,6 @@ namespace JaldaLor
                 switch (KeyType)
                 {
                     case RegKeyType.CurrentConfig:
-                        // The key is opened read-only and never closed, so the handle stays open
-                        // until the RegistryKey is finalized.
                         regKey = Registry.CurrentConfig.OpenSubKey(keyName, false);
                         break;
                     case RegKeyType.CurrentUser:
@@ -639,7 +637,8 @@ namespace JaldaLor
             }
 
             // if nothing is returned, we have an error and need to
-            // return false.
+            // return false. The key was only opened to test for it, so it is closed here.
+            regKey?.Close();
             return !Information.IsNothing(regKey);
         }
 

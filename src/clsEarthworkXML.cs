@@ -2,6 +2,7 @@ using System;
 using Microsoft.VisualBasic;
 using System.Diagnostics;
 using System.Xml;
+using System.Globalization;
 using System.IO.MemoryMappedFiles;
 using System.Xml.XPath;
 
@@ -307,9 +308,8 @@ namespace JaldaLor
         for (int tni = 0, loopTo = xSectionsNode.ChildNodes.Count - 1; tni <= loopTo; tni++)
         {
           myNode = xSectionsNode.ChildNodes[tni];
-          // This matches "crosssects" among the children, the same tag as GetNode_CrossSections,
-          // so it only succeeds when CrossSects are nested inside another CrossSects.
-          if (Strings.LCase(myNode.Name) == "crosssects" & myNode.HasChildNodes)
+          // The first CrossSect child is the first cross section.
+          if (Strings.LCase(myNode.Name) == "crosssect" & myNode.HasChildNodes)
           {
             return myNode;
           }
@@ -407,14 +407,14 @@ namespace JaldaLor
 
             case "sta":
               {
-                xSectAttrib.xStation = Convert.ToDouble(xAttrib.Value);
+                xSectAttrib.xStation = Convert.ToDouble(xAttrib.Value, CultureInfo.InvariantCulture);
                 idx = idx + 1;
                 break;
               }
 
             case "staeq":
               {
-                xSectAttrib.xStationEq = Convert.ToDouble(xAttrib.Value);
+                xSectAttrib.xStationEq = Convert.ToDouble(xAttrib.Value, CultureInfo.InvariantCulture);
                 idx = idx + 1;
                 break;
               }
@@ -476,14 +476,14 @@ namespace JaldaLor
 
                         case "area":
                           {
-                            dAttrib.mArea = Convert.ToDouble(xAttrib.Value);
+                            dAttrib.mArea = Convert.ToDouble(xAttrib.Value, CultureInfo.InvariantCulture);
                             idx = idx + 1;
                             break;
                           }
 
                         case "volume":
                           {
-                            dAttrib.mVolume = Convert.ToDouble(xAttrib.Value);
+                            dAttrib.mVolume = Convert.ToDouble(xAttrib.Value, CultureInfo.InvariantCulture);
                             idx = idx + 1;
                             break;
                           }
@@ -643,14 +643,14 @@ namespace JaldaLor
 
             case "startsta":
               {
-                xSectStartingStation = Convert.ToDouble(xAttrib.Value);
+                xSectStartingStation = Convert.ToDouble(xAttrib.Value, CultureInfo.InvariantCulture);
                 idx = idx + 1;
                 break;
               }
 
             case "endsta":
               {
-                xSectEndingStation = Convert.ToDouble(xAttrib.Value);
+                xSectEndingStation = Convert.ToDouble(xAttrib.Value, CultureInfo.InvariantCulture);
                 idx = idx + 1;
                 break;
               }
@@ -721,14 +721,14 @@ namespace JaldaLor
 
             case "startsta":
               {
-                dStartingStation = Convert.ToDouble(xAttrib.Value);
+                dStartingStation = Convert.ToDouble(xAttrib.Value, CultureInfo.InvariantCulture);
                 idx = idx + 1;
                 break;
               }
 
             case "endsta":
               {
-                dEndingStation = Convert.ToDouble(xAttrib.Value);
+                dEndingStation = Convert.ToDouble(xAttrib.Value, CultureInfo.InvariantCulture);
                 idx = idx + 1;
                 break;
               }

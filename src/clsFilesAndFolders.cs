@@ -118,13 +118,12 @@ namespace JaldaLor
                         if (bNewName)
                         {
                             strName = GetBaseName(strFile);
-                            // The test uses the base name, but Replace below works on the full
-                            // destination path. If oldName also appears in outPath, that part of
-                            // the path is changed too.
+                            // Only the file's name is renamed; outPath stays as it is, even when
+                            // it holds oldName too.
                             if (strName.Contains(oldName))
                             {
                                 strName = Path.Combine(outPath, GetFolderFromPath(strFile));
-                                string newPathsName = strName.Replace(oldName, newName);
+                                string newPathsName = Path.Combine(outPath, GetFolderFromPath(strFile).Replace(oldName, newName));
                                 // File.Move throws if the renamed file already exists. The catch
                                 // then aborts the rest of this folder level and returns false.
                                 File.Move(strName, newPathsName);
@@ -152,9 +151,12 @@ namespace JaldaLor
                             }
                         }
 
-                        // The recursive result is ignored. A failure in a subfolder shows its own
-                        // message, but this level still returns true.
-                        CopyFolder(strPaths, Path.Combine(outPath, strName), oldName, newName, true);
+                        // A failure in a subfolder shows its own message and fails this level
+                        // too.
+                        if (!CopyFolder(strPaths, Path.Combine(outPath, strName), oldName, newName, true))
+                        {
+                            return false;
+                        }
                     }
 
                     return true;
@@ -204,7 +206,10 @@ namespace JaldaLor
                         string strName = GetFolderFromPath(strPaths);
                         string strPath = Path.Combine(outPath, strName);
                         Directory.CreateDirectory(strPath);
-                        CopyFolder(strPaths, Path.Combine(outPath, strName));
+                        if (!CopyFolder(strPaths, Path.Combine(outPath, strName)))
+                        {
+                            return false;
+                        }
                     }
 
                     return true;
@@ -497,8 +502,8 @@ namespace JaldaLor
 
         /// <summary>
         /// Builds the path one segment at a time from the first segment, e.g. "C:\a\b" creates
-        /// "C:\a" and then "C:\a\b". A UNC path starts with empty segments, so its prefix rebuilds
-        /// as "\\" followed by the server name.
+        /// "C:\a" and then "C:\a\b". A UNC path starts at its share, "\\server\share", which is
+        /// not created.
         /// </summary>
         public bool CreatePath(string inPath)
         {
@@ -509,8 +514,9 @@ namespace JaldaLor
             else
             {
                 string[] words = inPath.Split('\\', Path.DirectorySeparatorChar);
-                string newPath = words[0];
-                for (int i = 1; i < words.GetLength(0); i++)
+                int first = inPath.StartsWith(@"\\") ? 4 : 1;
+                string newPath = string.Join(Path.DirectorySeparatorChar.ToString(), words, 0, first);
+                for (int i = first; i < words.GetLength(0); i++)
                 {
                     newPath += Path.DirectorySeparatorChar + words[i];
                     if (!Directory.Exists(newPath))

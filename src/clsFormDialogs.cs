@@ -14,10 +14,10 @@ namespace JaldaLor
         #region "ListBox Controls"
         public void ListBoxItems_RemoveItem(ListBox lBox, string strEntry)
         {
-            // Selecting by value picks the first equal item, so with duplicates only the first is
+            // Removing by value takes the first equal item, so with duplicates only the first is
             // removed. An entry that is not present leaves the list unchanged.
             lBox.SelectedItem = strEntry;
-            lBox.Items.Remove(lBox.SelectedItem);
+            lBox.Items.Remove(strEntry);
         }
         public void ListBoxItems_RemoveSelected(ListBox lBox)
         {
@@ -253,8 +253,8 @@ namespace JaldaLor
         #endregion
 
         /// <summary>
-        /// Ends local processes that hold the file by name, then retries the delete until it
-        /// succeeds. If the file can never be deleted, the loop does not return.
+        /// Ends local processes that hold the file by name, then retries the delete for a few
+        /// seconds. A file that still cannot be deleted throws from the last File.Delete.
         /// </summary>
         public void DeleteFile(string file)
         {
@@ -271,7 +271,7 @@ namespace JaldaLor
                     }
                 }
                 bDone = true;
-                while (bDone)
+                for (int tries = 0; bDone && tries < 20; tries++)
                 {
                     try
                     {
@@ -280,6 +280,7 @@ namespace JaldaLor
                     }
                     catch 
                     { 
+                        System.Threading.Thread.Sleep(100);
                     }
                 }
                 File.Delete(file);
@@ -287,7 +288,7 @@ namespace JaldaLor
             else
             {
                 bool bDone = true;
-                while (bDone)
+                for (int tries = 0; bDone && tries < 20; tries++)
                 {
                     try
                     {
@@ -296,6 +297,7 @@ namespace JaldaLor
                     }
                     catch
                     {
+                        System.Threading.Thread.Sleep(100);
                     }
                 }
                 File.Delete(file);

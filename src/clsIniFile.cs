@@ -78,10 +78,9 @@ namespace JaldaLor
         {
             try
             {
-                // The API's return value is not checked, so this returns true even when the write
-                // fails.
+                // The API returns 0 when the write fails.
                 int iWrite = WritePrivateProfileString(SectionName, keyName, keyValue, iniFile);
-                return true;
+                return iWrite != 0;
             }
             catch
             {

@@ -219,8 +219,8 @@ namespace JaldaLor {
         }
 
         /// <summary>
-        /// The &lt;title&gt; text is only case-converted, while the &lt;H1&gt; copy also goes
-        /// through StringToXML. The date uses the current culture's short format.
+        /// The &lt;title&gt; and &lt;H1&gt; text are case-converted and go through StringToXML.
+        /// The date uses the current culture's short format.
         /// </summary>
         internal bool HTML_WriteHeader(string docTitle) {
             if (this.tsOut is null) {
@@ -231,7 +231,7 @@ namespace JaldaLor {
                     this.tsOut.WriteLine("");
                     this.tsOut.WriteLine(@"<head>");
                     this.tsOut.WriteLine("<meta http-equiv=Content-Type content=\"text/html; charset=utf-8\">");
-                    this.tsOut.WriteLine("<title>" + Microsoft.VisualBasic.Strings.StrConv(docTitle, this.outCASE, 0) + "</title>");
+                    this.tsOut.WriteLine("<title>" + this.StringToXML(Microsoft.VisualBasic.Strings.StrConv(docTitle, this.outCASE, 0), false) + "</title>");
                     this.tsOut.WriteLine(@"</head>");
                     this.tsOut.WriteLine("");
                     this.tsOut.WriteLine(@"<body>");
@@ -401,14 +401,15 @@ namespace JaldaLor {
             }
         }
         /// <summary>
-        /// The whole line is wrapped in quotes, so it becomes a single CSV field.
+        /// The whole line is wrapped in quotes, so it becomes a single CSV field; a quote inside is
+        /// doubled.
         /// </summary>
         internal bool CSV_WriteLine(string strLine) {
             if (this.tsOut is null) {
                 return false;
             } else {
                 try {
-                    this.tsOut.WriteLine("\"" + Microsoft.VisualBasic.Strings.StrConv(strLine, this.outCASE, 0) + "\"");
+                    this.tsOut.WriteLine("\"" + Microsoft.VisualBasic.Strings.Replace(Microsoft.VisualBasic.Strings.StrConv(strLine, this.outCASE, 0), "\"", "\"\"") + "\"");
                     return true;
                 } catch {
                     return false;
@@ -437,9 +438,9 @@ namespace JaldaLor {
         }
 
         /// <summary>
-        /// Each value is quoted and followed by a comma, and Left then drops the final comma. For
-        /// example, {"A","B"} gives "A","B". With an empty array, Left gets a length of -1 and
-        /// throws, so the method returns false.
+        /// Each value is quoted, a quote inside doubled, and followed by a comma, and Left then drops
+        /// the final comma. For example, {"A","B"} gives "A","B". With an empty array, Left gets a
+        /// length of -1 and throws, so the method returns false.
         /// </summary>
         internal bool CSV_WriteTableRow(string[] strRowData) {
             if (this.tsOut is null) {
@@ -450,7 +451,7 @@ namespace JaldaLor {
                     int i;
                     var loopTo = Microsoft.VisualBasic.Information.UBound((System.Array)strRowData, 1);
                     for (i = Microsoft.VisualBasic.Information.LBound((System.Array)strRowData, 1); i <= loopTo; i++)
-                        strColData = strColData + "\"" + Microsoft.VisualBasic.Strings.StrConv(strRowData[i], this.outCASE, 0) + "\",";
+                        strColData = strColData + "\"" + Microsoft.VisualBasic.Strings.Replace(Microsoft.VisualBasic.Strings.StrConv(strRowData[i], this.outCASE, 0), "\"", "\"\"") + "\",";
                     strColData = Microsoft.VisualBasic.Strings.Left(strColData, Microsoft.VisualBasic.Strings.Len(strColData) - 1);
                     this.tsOut.WriteLine(strColData);
                     return true;
@@ -553,11 +554,13 @@ namespace JaldaLor {
         private bool disposedValue = false;
 
         /// <summary>
-        /// Only drops the stream references. Use the Close methods first so buffered output reaches
-        /// the file.
+        /// Closes a stream the Close methods left open, so buffered output reaches the file, and
+        /// drops the stream references.
         /// </summary>
         protected virtual void Dispose(bool disposing) {
             if (!this.disposedValue) {
+                this.tsIn?.Close();
+                this.tsOut?.Close();
                 this.tsIn = null;
                 this.tsOut = null;
             }

@@ -99,18 +99,20 @@ namespace JaldaLor {
                 this.masterDict = new System.Collections.Generic.Dictionary<string, C3D_PayItemData>();
                 string strLine;
                 string[] strArr;
-                var x = new Microsoft.VisualBasic.FileIO.TextFieldParser(fileName);
-                x.Delimiters = new string[] { "," };
-                strLine = x.ReadLine();
-                while (x.EndOfData == false) {
-                    strArr = x.ReadFields();
-                    this.myData.ID = strArr[0];
-                    this.myData.Description = strArr[1];
-                    this.myData.Unit = strArr[2];
-                    this.myData.isPoint = Microsoft.VisualBasic.Strings.LCase(this.myData.Unit) == "each";
-                    this.myData.Material = this.PayItemToMaterial(this.myData.ID);
-                    if (this.masterDict.ContainsKey(this.myData.ID) == false) {
-                        this.masterDict.Add(this.myData.ID, this.myData);
+                // The parser closes the file when done, also when a short row throws.
+                using (var x = new Microsoft.VisualBasic.FileIO.TextFieldParser(fileName)) {
+                    x.Delimiters = new string[] { "," };
+                    strLine = x.ReadLine();
+                    while (x.EndOfData == false) {
+                        strArr = x.ReadFields();
+                        this.myData.ID = strArr[0];
+                        this.myData.Description = strArr[1];
+                        this.myData.Unit = strArr[2];
+                        this.myData.isPoint = Microsoft.VisualBasic.Strings.LCase(this.myData.Unit) == "each";
+                        this.myData.Material = this.PayItemToMaterial(this.myData.ID);
+                        if (this.masterDict.ContainsKey(this.myData.ID) == false) {
+                            this.masterDict.Add(this.myData.ID, this.myData);
+                        }
                     }
                 }
 

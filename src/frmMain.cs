@@ -80,15 +80,14 @@ namespace JaldaLor
             if (isFirst)
             {
                 lblReportNameForEarthwork.Text = "Earthwork";
-                // The expansion factor boxes always start at 1 and ignore the saved factor values.
-                // Only the option checkboxes take the saved settings.
-                txtCut.Text = 1.ToString();
-                txtEBSBackfill.Text = 1.ToString();
-                txtFill.Text = 1.ToString();
-                txtMarshBackfill.Text = 1.ToString();
-                txtReducedEBSFill.Text = 1.ToString();
-                txtReducedMarshFill.Text = 1.ToString();
-                txtRock.Text = 1.ToString();
+                // The expansion factor boxes and the option checkboxes take the saved settings.
+                txtCut.Text = myData.efCut.ToString();
+                txtEBSBackfill.Text = myData.efEBSBackfill.ToString();
+                txtFill.Text = myData.efFill.ToString();
+                txtMarshBackfill.Text = myData.efMarshBackfill.ToString();
+                txtReducedEBSFill.Text = myData.efReducedEBS.ToString();
+                txtReducedMarshFill.Text = myData.efReducedMarsh.ToString();
+                txtRock.Text = myData.efRock.ToString();
                 ckBackfillEBS.Checked = myData.moBackfillEBS;
                 ckBackfillMarsh.Checked = myData.moBackfillMarsh;
                 ckUseEBS.Checked = myData.moUseEBS;
@@ -567,8 +566,9 @@ namespace JaldaLor
 
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                Interaction.MsgBox(Messages.Exception + ex.Message, MsgBoxStyle.OkOnly);
                 return false;
             }
         }
@@ -582,9 +582,9 @@ namespace JaldaLor
                 int i;
                 for (i = Information.LBound(myData.SourceFiles); i <= Information.UBound(myData.SourceFiles); i++)
                 {
-                    // The old destination copy is deleted before copying. If the copy then fails,
-                    // for a file other than the first, that destination file is left missing.
-                    if (File.Exists(myData.DestinationFiles[i]))
+                    // The old destination copy is deleted before copying only when its source is
+                    // there to replace it; a missing source file leaves the old copy in place.
+                    if (File.Exists(myData.DestinationFiles[i]) && File.Exists(myData.SourceFiles[i]))
                         File.Delete(myData.DestinationFiles[i]);
                     if (!modMain.CopyDBFile(myData.SourceFiles[i], myData.DestinationFiles[i]))
                     {
@@ -973,8 +973,13 @@ namespace JaldaLor
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                // An error while deleting ends the run: the progress window goes, this window comes
+                // back and the error is shown.
+                modMain.myClearCache?.Hide();
+                this.Show();
+                Interaction.MsgBox(Messages.Exception + ex.Message, MsgBoxStyle.OkOnly);
             }
         }
 
@@ -1050,9 +1055,8 @@ namespace JaldaLor
                 foreach (var folder in directories)
                 {
                     DirectoryInfo info = new DirectoryInfo(folder);
-                    // info.Parent is null for a drive root, so a root folder in the list makes
-                    // this line throw.
-                    modMain.myClearCache.lblMinor.Text = info.Parent.Name + " " + info.Name;
+                    // info.Parent is null for a drive root, which shows its name alone.
+                    modMain.myClearCache.lblMinor.Text = info.Parent?.Name + " " + info.Name;
                     var files = Directory.GetFiles(folder);
                     foreach (string file in files)
                     {
@@ -1067,10 +1071,10 @@ namespace JaldaLor
                         }
 
                         FileInfo fi = new FileInfo(file);
-                        // Extensions are compared by exact string match against
-                        // FileInfo.Extension, which includes the leading dot. Manually typed
-                        // entries must therefore be written like ".log", and the case must match.
-                        if (extnList.Contains(fi.Extension))
+                        // Extensions are compared, ignoring case, against FileInfo.Extension,
+                        // which includes the leading dot. Manually typed entries must therefore
+                        // be written like ".log".
+                        if (extnList.Contains(fi.Extension, StringComparer.OrdinalIgnoreCase))
                         {
                             // Files are sent to the Recycle Bin rather than erased, and only error
                             // dialogs are shown. A user cancel in a dialog is ignored and the loop
@@ -1631,10 +1635,10 @@ namespace JaldaLor
                     else
                     {
                         // Gap check: the span from smallest to largest division ID must fit within
-                        // the row count. Example: IDs {1,2,5} over 3 rows give 5-1+1 = 5 > 3, so
-                        // the user is asked whether to continue. Repeated IDs shrink the set, so 3
-                        // rows all set to 1 give a span of 1 and pass.
-                        if (this.myData.SummaryIDs.Max() - this.myData.SummaryIDs.Min()+1 > dgSummary.RowCount)
+                        // the count of distinct IDs. Example: IDs {1,2,5} give 5-1+1 = 5 > 3, so
+                        // the user is asked whether to continue. Repeated IDs count once, so rows
+                        // numbered 1, 1 and 3 give a span of 3 over 2 IDs and are asked too.
+                        if (this.myData.SummaryIDs.Max() - this.myData.SummaryIDs.Min()+1 > this.myData.SummaryIDs.Count)
                         {
                             var myRes = Interaction.MsgBox("There are gaps in the Division Numbering sequence\r\n" +
                                 "Do you want to continue?", MsgBoxStyle.YesNo, "Earthwork Summary");

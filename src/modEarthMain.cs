@@ -22,13 +22,18 @@ namespace JaldaLor
         {
             try
             {
-                // Kills every process named EXCEL on the machine, including workbooks the user
-                // opened outside this add-in. Exceptions from Kill or WaitForExit are swallowed,
-                // so the loop stops at the first process that fails.
+                // Kills the hidden Excel sessions that automation leaves; an Excel with a window
+                // shown is the user's own, with workbooks this add-in did not open. A process that
+                // fails to end does not stop the others.
                 foreach (Process p in Process.GetProcessesByName("EXCEL"))
                 {
-                    p.Kill();
-                    p.WaitForExit();
+                    try
+                    {
+                        if (p.MainWindowHandle == System.IntPtr.Zero) { p.Kill(); p.WaitForExit(); }
+                    }
+                    catch
+                    {
+                    }
                 }
             }
             catch

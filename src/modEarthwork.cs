@@ -713,8 +713,9 @@ namespace JaldaLor
                         Debug.Print (Information.UBound(mySummary.Division, 1).ToString());
                         Debug.Print(Information.UBound(ewSummary.ewSummary, 1).ToString());
                         // A sheet that cannot be read yields a default division, which has a null
-                        // Details array.
+                        // Details array: the summary stops there and says which division it was.
                         mySummary.Division[idSum] = GetEarthworkDivisionsFromList(appXL, idSum, ewSummary.ewSummary[idSum].WorksheetNames);
+                        if (mySummary.Division[idSum].Details == null) { modEarthMain.CloseExcel(); lblMessage.Text = "Cannot read the detail worksheets of division " + idSum.ToString() + ": " + string.Join(", ", ewSummary.ewSummary[idSum].WorksheetNames); return false; }
                     }
 
                     appXL.SetWorksheet(xlSummarySheet);

@@ -32,7 +32,7 @@ namespace JaldaLor.Tests
             Assert.Equal(new[] { 1.0, 3, 5 }, pts.Select(p => p.X));
             uint number = 0;
             string name = "";
-            Assert.True(points.SplitNumberAndName("123 -  Iron Pin", ref number, ref name));
+            Assert.True(points.SplitNumberAndName("123 - Iron Pin", ref number, ref name));
             Assert.Equal((123u, "Iron Pin"), (number, name));
 
             ListView lv = new ListView();
@@ -41,6 +41,25 @@ namespace JaldaLor.Tests
             Assert.Equal("", lbl.Text);
             Assert.Equal(new[] { "Number", "Northing", "Easting", "Elevation", "Name", "Raw Description" }, lv.Columns.Cast<ColumnHeader>().Select(c => c.Text));
             Assert.Equal("00042", lv.Items[0].Text);
+        }
+
+        [Fact]
+        public void DialogHelpersRemoveOnlyTheNamedEntryAndGiveUpOnAFileThatStays()
+        {
+            clsFormDialogs dialogs = new clsFormDialogs();
+            ListBox box = new ListBox();
+            box.Items.AddRange(new object[] { "a", "b" });
+            box.SelectedItem = "b";
+            dialogs.ListBoxItems_RemoveItem(box, "c");
+            Assert.Equal(new[] { "a", "b" }, box.Items.Cast<string>());
+
+            // A folder stands where the file is: the delete fails, and is given up with its error.
+            string dir = Scratch.Folder("undeletable");
+            System.Exception error = null;
+            System.Threading.Thread run = new System.Threading.Thread(() => { try { dialogs.DeleteFile(dir); } catch (System.Exception ex) { error = ex; } }) { IsBackground = true };
+            run.Start();
+            Assert.True(run.Join(20000));
+            Assert.IsType<System.UnauthorizedAccessException>(error);
         }
 
         [Fact]

@@ -56,6 +56,10 @@ namespace JaldaLor.Tests
             string name = "", start = "", end = "";
             Assert.Equal("", modEarthwork.GetEarthworkAlignment(WriteXml(dir, "Road", 10, 20, 30), ref name, ref start, ref end, true));
             Assert.Equal(new[] { "Main St", "0", "200" }, new[] { name, start, end });
+            var doc = new System.Xml.XmlDocument();
+            doc.Load(Path.Combine(dir, "Road.xml"));
+            using (clsEarthworkXML ew = new clsEarthworkXML())
+                Assert.Equal("XS0", ew.GetNode_CrossSection(ew.GetNode_CrossSections(ew.GetNode_Alignment(doc))).Attributes["name"].Value);
 
             string bare = Path.Combine(dir, "bare.xml");
             File.WriteAllText(bare, "<AeccEarthworkXML><Other /></AeccEarthworkXML>");
@@ -115,6 +119,16 @@ namespace JaldaLor.Tests
                 Assert.Equal(149, Number(ws, "D" + (RowOf(ws, "S0"))));
                 Assert.StartsWith("DIVISION 1 - ", book.Worksheet("S0").Cell("A1").GetString());
             }
+        }
+
+        [Fact]
+        public void SummaryStopsAtADivisionWhoseSheetCannotBeRead()
+        {
+            modEarthwork.FormData data = DetailData(Path.Combine(dir, "Earthwork.xlsx"), WriteXml(dir, "S0", 10, 20, 30));
+            Assert.True(modEarthwork.Earthwork_Process_Detail(data.xlName, data, new ProgressBar(), lbl), lbl.Text);
+            // Sheet S1 of division 1 is not in the workbook.
+            Assert.False(modEarthwork.Earthwork_Process_Summary(data.xlName, SummaryData(data.xlName, 1, 1), new ProgressBar(), lbl));
+            Assert.Equal("Cannot read the detail worksheets of division 1: S0, S1", lbl.Text);
         }
 
         [Fact]

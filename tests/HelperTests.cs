@@ -36,6 +36,7 @@ namespace JaldaLor.Tests
 
             Assert.Equal("S 20^ 30' 0\" W", m.DecimalDegreesToBearingDMS(200.5, false));
             Assert.Equal("-0^ 30' 0\"", m.DecimalDegreesToDMS(-0.5, false));
+            Assert.Equal(-0.5, m.DMSToDecimalDegrees("-0^ 30' 0\""), 10);
         }
 
         [Fact]
@@ -51,6 +52,8 @@ namespace JaldaLor.Tests
             double x = 0, y = 0;
             Assert.False(m.PointOfSegmentIntersection(0, 0, 1, 1, 0, 4, 1, 3, ref x, ref y));
             Assert.True(m.PointOfSegmentIntersection(0, 0, 4, 4, 0, 4, 4, 0, ref x, ref y));
+            Assert.True(m.PointOfLineIntersection(2, 0, 2, 4, 0, 0, 4, 4, ref x, ref y));
+            Assert.Equal(new[] { 2.0, 2 }, new[] { x, y });
             Assert.True(m.GetIntersectionPoint2D(P(0, 0), P(4, 0), P(0, 0), P(0, 4), ref ip));
             Assert.Equal(new[] { 0.0, 0 }, new[] { ip.X, ip.Y });
             Assert.True(m.IsPointOnLineSegment(new[] { P(0, 0), P(4, 0) }, P(2, 0)));
@@ -82,6 +85,7 @@ namespace JaldaLor.Tests
             double[] values = { 1, 2, 1 };
             Assert.Equal(2, new clsArrays().RemoveDuplicates(ref values));
             Assert.Equal(new[] { 1.0, 2 }, values.Take(2));
+            Assert.Equal(2, new clsArrays().ArrayMedian(new double[] { 3, 1, 2 }));
         }
 
         [Fact]
@@ -102,6 +106,10 @@ namespace JaldaLor.Tests
                 Assert.True(f.CreateFolderFromTemplate(dir, dir, "Tmpl", "Job1"));
                 Assert.Equal("a", File.ReadAllText(Path.Combine(dir, "Job1", "Job1.dwg")));
                 Assert.Equal("b", File.ReadAllText(Path.Combine(dir, "Job1", "Job1 sheets", "s.txt")));
+                // A new name that extends the template name renames the files, not the folder.
+                bool copied = false;
+                Assert.Empty(MessageBoxes.Close(() => copied = f.CreateFolderFromTemplate(dir, dir, "Tmpl", "Tmpl2")));
+                Assert.True(copied && File.Exists(Path.Combine(dir, "Tmpl2", "Tmpl2.dwg")));
                 Assert.True(f.CreatePath(Path.Combine(dir, "x", "y")));
             }
         }
@@ -115,6 +123,11 @@ namespace JaldaLor.Tests
             items.BuildDictionary();
             var materials = (List<string>)typeof(clsPayItems).GetField("MaterialList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(items);
             Assert.Equal(new[] { "ALUMINUM", "STEEL" }, materials);
+
+            string master = Path.Combine(Scratch.Folder("payitems"), "master.csv");
+            File.WriteAllText(master, "ID,Description,Unit\n521.1,Pipe,LF\n");
+            Assert.True(items.LoadPayItemMaster(master));
+            Assert.Empty(FileUtil.WhoIsLocking(master));
         }
 
         [Fact]
@@ -127,6 +140,15 @@ namespace JaldaLor.Tests
             o.CloseTextFile_ForWrite();
             Assert.Contains("<th valign=\"top\" align=\"left\">", File.ReadAllText(file));
             Assert.Equal("a&#153;b", o.StringToXML("a™b"));
+
+            // A CSV row doubles its quotes, and disposing writes out what was not closed.
+            string csv = Path.Combine(Scratch.Folder("csv"), "r.csv");
+            using (clsOutput c = new clsOutput())
+            {
+                c.OpenTextFile_ForWrite(csv);
+                c.CSV_WriteTableRow(new[] { "12\" pipe", "x" });
+            }
+            Assert.Equal("\"12\"\" pipe\",\"x\"", File.ReadAllText(csv).Trim('\uFEFF', '\r', '\n'));
         }
 
         [Fact]

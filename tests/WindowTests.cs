@@ -119,6 +119,12 @@ namespace JaldaLor.Tests
             Assert.Empty(Directory.GetFileSystemEntries(@"C:\DalnoLio\Stnd\temp"));
             Assert.Empty(Directory.GetFileSystemEntries("temp"));
             Assert.True(form.Visible);
+
+            // A year it does not know clears nothing, not the last year's folders.
+            string kept = Make("temp/c.log");
+            bool cleared = true;
+            Assert.Empty(MessageBoxes.Close(() => cleared = modMain.myClearCacheData.ClearCache(2017)));
+            Assert.True(!cleared && File.Exists(kept));
         }
 
         [Fact]
@@ -164,8 +170,8 @@ namespace JaldaLor.Tests
         [Fact]
         public void ProjectCleanupRemovesTheCheckedTypesOutsideTheExcludedFolder()
         {
-            string[] gone = { Make("proj/a.bak"), Make("proj/sub/b.bak"), Make("proj/sub/c.log") };
-            string[] kept = { Make("proj/d.dwg"), Make("proj/keep/e.bak"), Make("proj/sub/f.LOG") };
+            string[] gone = { Make("proj/a.bak"), Make("proj/sub/b.bak"), Make("proj/sub/c.log"), Make("proj/sub/f.LOG") };
+            string[] kept = { Make("proj/d.dwg"), Make("proj/keep/e.bak") };
             Open();
             Tab("tabFileMaintenance");
             C<ListBox>("listBoxIncludeFolders").Items.Add(Path.GetFullPath("proj"));
@@ -178,6 +184,14 @@ namespace JaldaLor.Tests
             Assert.All(kept, f => Assert.True(File.Exists(f)));
             string log = File.ReadAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "DeletedFileLog.txt"));
             Assert.All(gone, f => Assert.Contains(f, log));
+
+            // A folder gone once the run has started ends it with the error, and the window comes back.
+            Make("gone/a.bak");
+            C<ListBox>("listBoxIncludeFolders").Items[0] = Path.GetFullPath("gone");
+            form.VisibleChanged += (s, e) => { if (!form.Visible) Directory.Delete("gone", true); };
+            boxes = MessageBoxes.Close(() => form.btnRemoveFiles.PerformClick());
+            Assert.StartsWith(Messages.Exception, boxes.Last());
+            Assert.True(form.Visible && !modMain.myClearCache.Visible);
         }
 
         [Fact]
@@ -196,9 +210,12 @@ namespace JaldaLor.Tests
             Assert.Equal("v1", File.ReadAllText(copy));
 
             File.WriteAllText(Path.Combine(source, "Survey.sdbx"), "v2");
+            File.Delete(Path.Combine(source, "Survey.qml"));
             form.btnReplicate.PerformClick();
             Assert.Equal(Messages.ReplicationComplete, form.lblMessage.Text);
             Assert.Equal("v2", File.ReadAllText(copy));
+            // A source file that is missing leaves its old copy.
+            Assert.Equal("v1", File.ReadAllText(Path.Combine(Path.GetDirectoryName(copy), "Survey.qml")));
             Assert.Equal("v2", File.ReadAllText(Path.Combine(source, "Survey.sdbx")));
 
             // The next start reads the paths back, Replication.ini before the saved settings.
@@ -294,18 +311,22 @@ namespace JaldaLor.Tests
             const string key = @"Software\Autodesk\AutoCAD\R20.1\ACAD-F000:409";
             Registry.CurrentUser.CreateSubKey(key).SetValue("x", "y");
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(dir, "config"));
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Path.Combine(dir, "desk"));
             try
             {
+                string shortcut = Make(Path.Combine(dir, "desk", "DalnoLio Civil3D 2016.lnk"));
                 string[] folders = { Path.Combine(dir, "config", @"Autodesk\C3D 2016"), Path.Combine(dir, @"Local\Autodesk\C3D 2016"), @"C:\ProgramData\Autodesk\ApplicationPlugins\DalnoLio2016A.bundle", @"C:\DalnoLio\Downloads" };
                 foreach (string f in folders) Make(Path.Combine(f, "a.txt"));
                 modMain.HideReset = true;
                 Assert.True(new clsC3D_Reset().ResetCivil3D());
                 Assert.Null(Registry.CurrentUser.OpenSubKey(key));
                 Assert.All(folders, f => Assert.False(Directory.Exists(f)));
+                Assert.False(File.Exists(shortcut));
             }
             finally
             {
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
+                Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", null);
             }
         }
     }
