@@ -584,7 +584,7 @@ namespace JaldaLor
                 {
                     // The old destination copy is deleted before copying only when its source is
                     // there to replace it; a missing source file leaves the old copy in place.
-                    if (File.Exists(myData.DestinationFiles[i]) && File.Exists(myData.SourceFiles[i]))
+                    if (File.Exists(myData.DestinationFiles[i]) && modMain.myAppSettings.SourceFileExists(myData.SourceFiles[i]))
                         File.Delete(myData.DestinationFiles[i]);
                     if (!modMain.CopyDBFile(myData.SourceFiles[i], myData.DestinationFiles[i]))
                     {
