@@ -230,7 +230,7 @@ public class clsMath
 		
 		strDegrees = Strings.Replace(strDegrees, "^", "");
 		//CHR(176) is the degree sign
-		strDegrees = Convert.ToString(Strings.Replace(strDegrees, Strings.Chr(176).ToString(), string.Empty));
+		strDegrees = Strings.Replace(strDegrees, Strings.Chr(176).ToString(), string.Empty);
 		dtemp1 = Convert.ToDouble(strDegrees);
 		dtemp2 = Convert.ToDouble(Strings.Replace(strMinutes, "'", ""));
 		dtemp3 = Convert.ToDouble(Strings.Replace(strSeconds, "\"", ""));
@@ -975,9 +975,7 @@ public class clsMath
 		{
 			var dist1 = DistanceBetweenPoints2D(TestPt, LinePt1);
 			var dist2 = DistanceBetweenPoints2D(TestPt, LinePt2);
-			IntPt.X = dist1;
-			IntPt.Y = dist2;
-			if (IntPt.X > IntPt.Y) 
+			if (dist1 > dist2) 
 			{
 				IntPt = LinePt2;
 				return (dist2);
@@ -1020,9 +1018,7 @@ public class clsMath
 		{
 			var dist1 = DistanceBetweenPoints2D(TestPt, LinePt1);
 			var dist2 = DistanceBetweenPoints2D(TestPt, LinePt2);
-			IntPt.X = dist1;
-			IntPt.Y = dist2;
-			if (IntPt.X > IntPt.Y) 
+			if (dist1 > dist2) 
 			{
 				IntPt = LinePt2;
 				return (dist2);
@@ -1060,14 +1056,14 @@ public class clsMath
 		//The test point as seen from the line's start
 		double pX = TestPt.X - LineStart.X, pY = TestPt.Y - LineStart.Y, pZ = TestPt.Z - LineStart.Z;
 
-		double UV = ((u * pX) + (v * pY) + (w * pZ));
+		double dotProduct = ((u * pX) + (v * pY) + (w * pZ));
 
 		//Its squared distance from the start, less the square of its projection along the line
-		double realConverted = (pX * pX) + (pY * pY) + (pZ * pZ);
+		double squaredDistance = (pX * pX) + (pY * pY) + (pZ * pZ);
 
-		double conDot = UV / Math.Sqrt(t);
+		double projection = dotProduct / Math.Sqrt(t);
 
-		return (Math.Sqrt(Math.Max(0, realConverted - (conDot * conDot))) );
+		return (Math.Sqrt(Math.Max(0, squaredDistance - (projection * projection))) );
 
 	}	
 	
@@ -1084,11 +1080,11 @@ public class clsMath
 		
 		double acZ = (z2 - z1);
 
-			double crossProd = ((acX * nx2) + (acY * ny2) + (acZ * nz2));
+			double dotProduct = ((acX * nx2) + (acY * ny2) + (acZ * nz2));
 
-		double magLineSend = (Math.Sqrt((nx2 * nx2) + (ny2 * ny2) + (nz2 * nz2)));
+		double normalLength = (Math.Sqrt((nx2 * nx2) + (ny2 * ny2) + (nz2 * nz2)));
 
-		return (Math.Abs(crossProd / magLineSend));
+		return (Math.Abs(dotProduct / normalLength));
 
 	}
 	
@@ -1150,14 +1146,14 @@ public class clsMath
 	/// <summary>
 	/// Produces numPoints points starting at pt1, each a 1/numPoints step along the line, so pt2 is
 	/// reached only through the overshoot branch. For example, (0,0) to (10,0) with 5 points gives
-	/// x = 0, 2, 4, 6, 8. vZ holds the change in Y.
+	/// x = 0, 2, 4, 6, 8.
 	/// </summary>
 	public pt2D[] PointsAlongLine2D(pt2D pt1, pt2D pt2, int numPoints)
 	{
 		pt2D[] points;
 		//Normalize the vector and place it on the z axis
 		double vX = pt2.X - pt1.X;
-		double vZ = pt2.Y - pt1.Y;
+		double vY = pt2.Y - pt1.Y;
 		double length = DistanceBetweenPoints2D(pt1,pt2);
 	
 		double incrementDistance;
@@ -1166,13 +1162,13 @@ public class clsMath
 		incrementDistance = length / converted;
 		
 		double incrementX = vX / converted;
-		double incrementZ = vZ / converted;
+		double incrementY = vY / converted;
 
 		int i;
 		//Zero / Start
 		int start2 = 0;
 		//Bound at numCircleSegments
-		int end2 = Convert.ToInt32(numPoints) - 1;
+		int end2 = numPoints - 1;
 		points = new pt2D[end2 + 1];
 		
 		for (i = start2; i <= end2; i++)
@@ -1200,7 +1196,7 @@ public class clsMath
 			}
 			
 			points[i].X = pt1.X + (incrementX * i);
-			points[i].Y = pt1.Y + (incrementZ * i);
+			points[i].Y = pt1.Y + (incrementY * i);
 			
 		}
 
@@ -1217,7 +1213,7 @@ public class clsMath
 		pt3D[] points;
 		//Normalize the vector and place it on the z axis
 		double vX = pt2.X - pt1.X;
-		double vZ = pt2.Y - pt1.Y;
+		double vY = pt2.Y - pt1.Y;
 		double length = DistanceBetweenPoints2D(pt1,pt2);
 	
 		double incrementDistance;
@@ -1226,13 +1222,13 @@ public class clsMath
 		incrementDistance = length / converted;
 		
 		double incrementX = vX / converted;
-		double incrementZ = vZ / converted;
+		double incrementY = vY / converted;
 
 		int i;
 		//Zero / Start
 		int start2 = 0;
 		//Bound at numCircleSegments
-		int end2 = Convert.ToInt32(numPoints) - 1;
+		int end2 = numPoints - 1;
 		points = new pt3D[end2 + 1];
 		
 		for (i = start2; i <= end2; i++)
@@ -1260,7 +1256,7 @@ public class clsMath
 			}
 			
 			points[i].X = pt1.X + (incrementX * i);
-			points[i].Y = pt1.Y + (incrementZ * i);
+			points[i].Y = pt1.Y + (incrementY * i);
 			
 		}
 
@@ -1280,14 +1276,14 @@ public class clsMath
 
 		//Normalize the vector and place it on the z axis
 		double vX = pt2.X - pt1.X;
-		double vZ = pt2.Y - pt1.Y;
+		double vY = pt2.Y - pt1.Y;
 		double length = DistanceBetweenPoints2D(pt1, pt2);
 		
 		//Nicely divisble by this distance
 		var converted = (length / distanceBtwnPts);
 		
 		double incrementX = vX / converted;
-		double incrementZ = vZ / converted;
+		double incrementY = vY / converted;
 
 		int i;
 		//Zero / Start
@@ -1321,7 +1317,7 @@ public class clsMath
 			}
 			
 			points[i].X = pt1.X + (incrementX * i);
-			points[i].Y = pt1.Y + (incrementZ * i);
+			points[i].Y = pt1.Y + (incrementY * i);
 			
 		}
 
@@ -1335,14 +1331,14 @@ public class clsMath
 
 		//Normalize the vector and place it on the z axis
 		double vX = pt2.X - pt1.X;
-		double vZ = pt2.Y - pt1.Y;
+		double vY = pt2.Y - pt1.Y;
 		double length = DistanceBetweenPoints2D(pt1, pt2);
 		
 		//Nicely divisble by this distance
 		var converted = (length / distanceBtwnPts);
 		
 		double incrementX = vX / converted;
-		double incrementZ = vZ / converted;
+		double incrementY = vY / converted;
 
 		int i;
 		//Zero / Start
@@ -1377,7 +1373,7 @@ public class clsMath
 			}
 			
 			points[i].X = pt1.X + (incrementX * i);
-			points[i].Y = pt1.Y + (incrementZ * i);
+			points[i].Y = pt1.Y + (incrementY * i);
 			
 		}
 
@@ -1387,8 +1383,7 @@ public class clsMath
 	
 	/// <summary>
 	/// Loops from 0 to numPoints inclusive, giving numPoints + 1 points that end on pt2. For
-	/// example, 0 to 10 with 5 steps gives 0, 2, 4, 6, 8, 10. vZ holds the change in Y and vY the
-	/// change in Z. The names do not follow the axes.
+	/// example, 0 to 10 with 5 steps gives 0, 2, 4, 6, 8, 10.
 	/// </summary>
 	public System.Collections.Generic.List<pt3D> PointListAlongLine3D(pt3D pt1, pt3D pt2, int numPoints)
 	{
@@ -1396,8 +1391,8 @@ public class clsMath
 
 		//Normalize the vector and place it on the z axis
 		double vX = pt2.X - pt1.X;
-		double vZ = pt2.Y - pt1.Y;
-		double vY = pt2.Z - pt1.Z;
+		double vY = pt2.Y - pt1.Y;
+		double vZ = pt2.Z - pt1.Z;
 		double length = DistanceBetweenPoints3D(pt1,pt2);
 	
 		double incrementDistance;
@@ -1406,8 +1401,8 @@ public class clsMath
 		incrementDistance = length / converted;
 		
 		double incrementX = vX / converted;
-		double incrementZ = vZ / converted;
 		double incrementY = vY / converted;
+		double incrementZ = vZ / converted;
 		
 		int i;
 		//Zero / Start
@@ -1436,8 +1431,8 @@ public class clsMath
 			}
 			
 			curPt.X = pt1.X + (incrementX * i);
-			curPt.Y = pt1.Y + (incrementZ * i);
-			curPt.Z = pt1.Z + (incrementY * i);
+			curPt.Y = pt1.Y + (incrementY * i);
+			curPt.Z = pt1.Z + (incrementZ * i);
 			
 			pts.Add(curPt);
 
@@ -1456,8 +1451,8 @@ public class clsMath
 
 		//Normalize the vector and place it on the z axis
 		double vX = pt2.X - pt1.X;
-		double vZ = pt2.Y - pt1.Y;
-		double vY = pt2.Z - pt1.Z;
+		double vY = pt2.Y - pt1.Y;
+		double vZ = pt2.Z - pt1.Z;
 		double length = DistanceBetweenPoints3D(pt1,pt2);
 	
 		double incrementDistance;
@@ -1466,8 +1461,8 @@ public class clsMath
 		incrementDistance = length / converted;
 		
 		double incrementX = vX / converted;
-		double incrementZ = vZ / converted;
 		double incrementY = vY / converted;
+		double incrementZ = vZ / converted;
 		
 		int i;
 		//Zero / Start
@@ -1502,8 +1497,8 @@ public class clsMath
 			}
 			
 			points[i].X = pt1.X + (incrementX * i);
-			points[i].Y = pt1.Y + (incrementZ * i);
-			points[i].Z = pt1.Z + (incrementY * i);
+			points[i].Y = pt1.Y + (incrementY * i);
+			points[i].Z = pt1.Z + (incrementZ * i);
 		}
 
 
@@ -1516,16 +1511,16 @@ public class clsMath
 
 		//Normalize the vector and place it on the z axis
 		double vX = pt2.X - pt1.X;
-		double vZ = pt2.Y - pt1.Y;
-		double vY = pt2.Z - pt1.Z;
+		double vY = pt2.Y - pt1.Y;
+		double vZ = pt2.Z - pt1.Z;
 		double length = DistanceBetweenPoints3D(pt1, pt2);
 		
 		//Nicely divisble by this distance
 		var converted = (length / distanceBtwnPts);
 		
 		double incrementX = vX / converted;
-		double incrementZ = vZ / converted;
 		double incrementY = vY / converted;
+		double incrementZ = vZ / converted;
 
 		int i;
 		//Zero / Start
@@ -1556,8 +1551,8 @@ public class clsMath
 			}
 			
 			points[i].X = pt1.X + (incrementX * i);
-			points[i].Y = pt1.Y + (incrementZ * i);
-			points[i].Z = pt1.Z + (incrementY * i);
+			points[i].Y = pt1.Y + (incrementY * i);
+			points[i].Z = pt1.Z + (incrementZ * i);
 			
 		}
 		
@@ -1772,7 +1767,7 @@ public class clsMath
 			}
 			else
 			{
-				return System.Convert.ToString(retVal2 + "%");
+				return retVal2 + "%";
 			}
 		}
 	}
@@ -1801,7 +1796,7 @@ public class clsMath
 			}
 			else
 			{
-				return System.Convert.ToString(retVal2 + "%");
+				return retVal2 + "%";
 			}
 		}
 	}
