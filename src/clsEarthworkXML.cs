@@ -5,6 +5,7 @@ using System.Xml;
 using System.Globalization;
 using System.IO.MemoryMappedFiles;
 using System.Xml.XPath;
+using static JaldaLor.AppConstants;
 
 
 
@@ -203,9 +204,9 @@ namespace JaldaLor
           return null;
         }
 
-        for (int tni = 0, loopTo = nodeList.Count - 1; tni <= loopTo; tni++)
+        for (int i = 0, loopTo = nodeList.Count - 1; i <= loopTo; i++)
         {
-          myNode = nodeList[tni];
+          myNode = nodeList[i];
           if (Strings.LCase(myNode.Name) == "alignment" & myNode.HasChildNodes)
           {
             return myNode;
@@ -254,9 +255,9 @@ namespace JaldaLor
           return null;
         }
 
-        for (int tni = 0, loopTo = algNode.ChildNodes.Count - 1; tni <= loopTo; tni++)
+        for (int i = 0, loopTo = algNode.ChildNodes.Count - 1; i <= loopTo; i++)
         {
-          myNode = algNode.ChildNodes[tni];
+          myNode = algNode.ChildNodes[i];
           if (Strings.LCase(myNode.Name) == "crosssects" & myNode.HasChildNodes)
           {
             return myNode;
@@ -305,9 +306,9 @@ namespace JaldaLor
           return null;
         }
 
-        for (int tni = 0, loopTo = xSectionsNode.ChildNodes.Count - 1; tni <= loopTo; tni++)
+        for (int i = 0, loopTo = xSectionsNode.ChildNodes.Count - 1; i <= loopTo; i++)
         {
-          myNode = xSectionsNode.ChildNodes[tni];
+          myNode = xSectionsNode.ChildNodes[i];
           // The first CrossSect child is the first cross section.
           if (Strings.LCase(myNode.Name) == "crosssect" & myNode.HasChildNodes)
           {
@@ -384,9 +385,9 @@ namespace JaldaLor
         var idx = 0;
         // Only name, number, sta and staeq count toward idx. The loop stops as soon as four
         // matches are seen.
-        for (int tni = 0, loopTo = xAttribCol.Count - 1; tni <= loopTo; tni++)
+        for (int i = 0, loopTo = xAttribCol.Count - 1; i <= loopTo; i++)
         {
-          xAttrib = xAttribCol[tni];
+          xAttrib = xAttribCol[i];
           switch (Strings.LCase(xAttrib.Name))
           {
             case "name":
@@ -438,9 +439,9 @@ namespace JaldaLor
 
         dAttrib.mName = "";
 
-        for (int tni = 0, loopTo1 = xSectNode.ChildNodes.Count - 1; tni <= loopTo1; tni++)
+        for (int i = 0, loopTo1 = xSectNode.ChildNodes.Count - 1; i <= loopTo1; i++)
         {
-          node = xSectNode.ChildNodes[tni];
+          node = xSectNode.ChildNodes[i];
           if (Strings.LCase(node.Name) == "materialcrosssects")
           {
 
@@ -450,9 +451,9 @@ namespace JaldaLor
             {
 
               // Find <MaterialCrossSect..> and get the attributes
-              for (int tnj = 0, loopTo2 = node.ChildNodes.Count - 1; tnj <= loopTo2; tnj++)
+              for (int j = 0, loopTo2 = node.ChildNodes.Count - 1; j <= loopTo2; j++)
               {
-                node2 = node.ChildNodes[tnj];
+                node2 = node.ChildNodes[j];
                 if (Strings.LCase(node2.Name) == "materialcrosssect")
                 {
                   // Found <MaterialCrossSect name="" area="" volume=""> tag
@@ -462,9 +463,9 @@ namespace JaldaLor
                   if (xAttribCol is object)
                   {
                     idx = 0;
-                    for (int tnm = 0, loopTo3 = xAttribCol.Count - 1; tnm <= loopTo3; tnm++)
+                    for (int k = 0, loopTo3 = xAttribCol.Count - 1; k <= loopTo3; k++)
                     {
-                      xAttrib = xAttribCol[tnm];
+                      xAttrib = xAttribCol[k];
                       switch (Strings.LCase(xAttrib.Name))
                       {
                         case "name":
@@ -629,9 +630,9 @@ namespace JaldaLor
         }
 
         int idx = 0;
-        for (int tni = 0, loopTo = xAttribCol.Count - 1; tni <= loopTo; tni++)
+        for (int i = 0, loopTo = xAttribCol.Count - 1; i <= loopTo; i++)
         {
-          xAttrib = xAttribCol[tni];
+          xAttrib = xAttribCol[i];
           switch (Strings.LCase(xAttrib.Name))
           {
             case "name":
@@ -707,9 +708,9 @@ namespace JaldaLor
           return false;
         }
 
-        for (int tni = 0, loopTo = xAttribCol.Count - 1; tni <= loopTo; tni++)
+        for (int i = 0, loopTo = xAttribCol.Count - 1; i <= loopTo; i++)
         {
-          XmlAttribute xAttrib = xAttribCol[tni];
+          XmlAttribute xAttrib = xAttribCol[i];
           switch (Strings.LCase(xAttrib.Name))
           {
             case "name":
@@ -795,9 +796,8 @@ namespace JaldaLor
         mData.mArea = 0d;
         mData.mVolume = 0d;
         // Data rows start at spreadsheet row 7, and every formula below addresses cells by this
-        // row number. Changing it without also changing the total-row ranges, which are hard-coded
-        // from 7, would misalign the sums.
-        dRowNdx = 7;
+        // row number. The total-row ranges start from the same row.
+        dRowNdx = DATA_ROW_START_DETAIL;
         // nStartPt holds the spreadsheet row of the previously written section. Each formula pairs
         // row m (previous) with row a (current).
         nStartPt = 0;  // Zero until we process the first cross section
@@ -928,32 +928,32 @@ namespace JaldaLor
                   astrOut[14] = "=ROUND(AVERAGE(" + modEarthwork.colDetail.cAreaEBS + m + ":" + modEarthwork.colDetail.cAreaEBS + a + ")*(" + modEarthwork.colDetail.cDistance + a + ")/27,0)";
 
                   // Expanded/Reduced Material
-                  astrOut[15] = "=" + modEarthwork.colDetail.cVolCut + a + "*" + modEarthwork.colDetail.cExpandedCut + 5.ToString() + "+" + modEarthwork.colDetail.cExpandedCut + m;
+                  astrOut[15] = "=" + modEarthwork.colDetail.cVolCut + a + "*" + modEarthwork.colDetail.cExpandedCut + EXPANSION_FACTOR_ROW_DETAIL.ToString() + "+" + modEarthwork.colDetail.cExpandedCut + m;
 
                   // Expanded Fill
-                  value = modEarthwork.colDetail.cVolFill + a + "-(" + modEarthwork.colDetail.cVolRockExc + a + "*" + modEarthwork.colDetail.cExpandedRock + 5.ToString() + ")";
+                  value = modEarthwork.colDetail.cVolFill + a + "-(" + modEarthwork.colDetail.cVolRockExc + a + "*" + modEarthwork.colDetail.cExpandedRock + EXPANSION_FACTOR_ROW_DETAIL.ToString() + ")";
                   if (moUseMarsh)
-                    value = value + "-(" + modEarthwork.colDetail.cVolMarshExc + a + "*" + modEarthwork.colDetail.cReducedMarshInFill + 5.ToString() + ")";  // Marsh present -> remove it from fill
+                    value = value + "-(" + modEarthwork.colDetail.cVolMarshExc + a + "*" + modEarthwork.colDetail.cReducedMarshInFill + EXPANSION_FACTOR_ROW_DETAIL.ToString() + ")";  // Marsh present -> remove it from fill
                   if (moUseEBS)
-                    value = value + "-(" + modEarthwork.colDetail.cVolEBS + a + "*" + modEarthwork.colDetail.cReducedEBSInFill + 5.ToString() + ")";  // EBS present -> remove it from fill
-                  // This closes the parenthesis opened by "=(" at line 906. Example with no flags:
+                    value = value + "-(" + modEarthwork.colDetail.cVolEBS + a + "*" + modEarthwork.colDetail.cReducedEBSInFill + EXPANSION_FACTOR_ROW_DETAIL.ToString() + ")";  // EBS present -> remove it from fill
+                  // This closes the parenthesis opened by "=(" on the next line. Example with no flags:
                   // "=(K9-(N9*S5))*Q5+Q8".
-                  value = value + ")*" + modEarthwork.colDetail.cExpandedFill + 5.ToString();
+                  value = value + ")*" + modEarthwork.colDetail.cExpandedFill + EXPANSION_FACTOR_ROW_DETAIL.ToString();
                   astrOut[16] = "=(" + value + "+" + modEarthwork.colDetail.cExpandedFill + m;
 
                   // For Mass Ordinate - built out-of-order from EBS below
                   strRow = "(" + modEarthwork.colDetail.cVolCut + a + "-" + modEarthwork.colDetail.cVolSalvaged + a;
-                  n = modEarthwork.colDetail.cVolFill + a + "-(" + modEarthwork.colDetail.cVolRockExc + a + "*" + modEarthwork.colDetail.cExpandedRock + 5.ToString() + ")";
-                  s = "*" + modEarthwork.colDetail.cExpandedFill + 5.ToString() + "+" + modEarthwork.colDetail.cMassOrd + m;
+                  n = modEarthwork.colDetail.cVolFill + a + "-(" + modEarthwork.colDetail.cVolRockExc + a + "*" + modEarthwork.colDetail.cExpandedRock + EXPANSION_FACTOR_ROW_DETAIL.ToString() + ")";
+                  s = "*" + modEarthwork.colDetail.cExpandedFill + EXPANSION_FACTOR_ROW_DETAIL.ToString() + "+" + modEarthwork.colDetail.cMassOrd + m;
 
-                  strMarshBackfill = modEarthwork.colDetail.cVolMarshExc + a + "*" + modEarthwork.colDetail.cExpandedMarshBackFill + 5.ToString();
+                  strMarshBackfill = modEarthwork.colDetail.cVolMarshExc + a + "*" + modEarthwork.colDetail.cExpandedMarshBackFill + EXPANSION_FACTOR_ROW_DETAIL.ToString();
                   astrOut[17] = "=" + strMarshBackfill + "+" + modEarthwork.colDetail.cExpandedMarshBackFill + m;
-                  astrOut[18] = "=" + modEarthwork.colDetail.cVolRockExc + a + "*" + modEarthwork.colDetail.cExpandedRock + 5.ToString() + "+" + modEarthwork.colDetail.cExpandedRock + m;
-                  strEBSBackfill = modEarthwork.colDetail.cVolEBS + a + "*" + modEarthwork.colDetail.cExpandedEBSBackfill + 5.ToString();
+                  astrOut[18] = "=" + modEarthwork.colDetail.cVolRockExc + a + "*" + modEarthwork.colDetail.cExpandedRock + EXPANSION_FACTOR_ROW_DETAIL.ToString() + "+" + modEarthwork.colDetail.cExpandedRock + m;
+                  strEBSBackfill = modEarthwork.colDetail.cVolEBS + a + "*" + modEarthwork.colDetail.cExpandedEBSBackfill + EXPANSION_FACTOR_ROW_DETAIL.ToString();
                   astrOut[19] = "=" + strEBSBackfill + "+" + modEarthwork.colDetail.cExpandedEBSBackfill + m;
-                  strMarshReduced = modEarthwork.colDetail.cVolMarshExc + a + "*" + modEarthwork.colDetail.cReducedMarshInFill + 5.ToString();
+                  strMarshReduced = modEarthwork.colDetail.cVolMarshExc + a + "*" + modEarthwork.colDetail.cReducedMarshInFill + EXPANSION_FACTOR_ROW_DETAIL.ToString();
                   astrOut[20] = "=" + strMarshReduced + "+" + modEarthwork.colDetail.cReducedMarshInFill + m;
-                  strEBSReduced = modEarthwork.colDetail.cVolEBS + a + "*" + modEarthwork.colDetail.cReducedEBSInFill + 5.ToString();
+                  strEBSReduced = modEarthwork.colDetail.cVolEBS + a + "*" + modEarthwork.colDetail.cReducedEBSInFill + EXPANSION_FACTOR_ROW_DETAIL.ToString();
                   astrOut[21] = "=" + strEBSReduced + "+" + modEarthwork.colDetail.cReducedEBSInFill + m;
 
 
@@ -970,9 +970,9 @@ namespace JaldaLor
                     strRow = strRow + "-(" + strEBSBackfill + ")";
                   }
 
-                  // "-(" opens the fill group with n. Line 951 closes both it and the opening "("
-                  // of strRow before multiplying by the fill factor and adding the previous mass
-                  // ordinate. The order of appends here must keep those parentheses balanced.
+                  // "-(" opens the fill group with n. The last append below closes both it and the
+                  // opening "(" of strRow before multiplying by the fill factor and adding the previous
+                  // mass ordinate. The order of appends here must keep those parentheses balanced.
                   strRow = strRow + "-(" + n;
 
                   if (moUseMarsh)
@@ -1008,16 +1008,15 @@ namespace JaldaLor
 
         // Totals are written only when at least one data row was produced. An empty or fully
         // filtered collection leaves just the absence of rows in the file.
-        if (dRowNdx > 7)
+        if (dRowNdx > DATA_ROW_START_DETAIL)
         {
           // We must have written something, so write the formulas at the bottom of each column
 
           // Clear out array
-          astrOut = new string[1];
           astrOut = new string[23];
 
           // The loop runs three times, writing three blank separator rows before the totals.
-          for (int tni = dRowNdx, loopTo = dRowNdx + 2; tni <= loopTo; tni++)
+          for (int i = dRowNdx, loopTo = dRowNdx + 2; i <= loopTo; i++)
           {
             // Writing 3 blank lines
             myOutput.CSV_WriteTableRow(astrOut);
@@ -1025,12 +1024,12 @@ namespace JaldaLor
 
           // Sums run from row 7 to nStartPt, the last data row. The blank rows above are not in
           // the range.
-          astrOut[9] = "=SUM(" + modEarthwork.colDetail.cVolCut + 7.ToString() + ":" + modEarthwork.colDetail.cVolCut + nStartPt.ToString() + ")";
-          astrOut[10] = "=SUM(" + modEarthwork.colDetail.cVolSalvaged + 7.ToString() + ":" + modEarthwork.colDetail.cVolSalvaged + nStartPt.ToString() + ")";
-          astrOut[11] = "=SUM(" + modEarthwork.colDetail.cVolFill + 7.ToString() + ":" + modEarthwork.colDetail.cVolFill + nStartPt.ToString() + ")";
-          astrOut[12] = "=SUM(" + modEarthwork.colDetail.cVolMarshExc + 7.ToString() + ":" + modEarthwork.colDetail.cVolMarshExc + nStartPt.ToString() + ")";
-          astrOut[13] = "=SUM(" + modEarthwork.colDetail.cVolRockExc + 7.ToString() + ":" + modEarthwork.colDetail.cVolRockExc + nStartPt.ToString() + ")";
-          astrOut[14] = "=SUM(" + modEarthwork.colDetail.cVolEBS + 7.ToString() + ":" + modEarthwork.colDetail.cVolEBS + nStartPt.ToString() + ")";
+          astrOut[9] = "=SUM(" + modEarthwork.colDetail.cVolCut + DATA_ROW_START_DETAIL.ToString() + ":" + modEarthwork.colDetail.cVolCut + nStartPt.ToString() + ")";
+          astrOut[10] = "=SUM(" + modEarthwork.colDetail.cVolSalvaged + DATA_ROW_START_DETAIL.ToString() + ":" + modEarthwork.colDetail.cVolSalvaged + nStartPt.ToString() + ")";
+          astrOut[11] = "=SUM(" + modEarthwork.colDetail.cVolFill + DATA_ROW_START_DETAIL.ToString() + ":" + modEarthwork.colDetail.cVolFill + nStartPt.ToString() + ")";
+          astrOut[12] = "=SUM(" + modEarthwork.colDetail.cVolMarshExc + DATA_ROW_START_DETAIL.ToString() + ":" + modEarthwork.colDetail.cVolMarshExc + nStartPt.ToString() + ")";
+          astrOut[13] = "=SUM(" + modEarthwork.colDetail.cVolRockExc + DATA_ROW_START_DETAIL.ToString() + ":" + modEarthwork.colDetail.cVolRockExc + nStartPt.ToString() + ")";
+          astrOut[14] = "=SUM(" + modEarthwork.colDetail.cVolEBS + DATA_ROW_START_DETAIL.ToString() + ":" + modEarthwork.colDetail.cVolEBS + nStartPt.ToString() + ")";
           myOutput.CSV_WriteTableRow(astrOut);
         }
 

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Collections.ObjectModel;
 using System.Reflection;
+using static JaldaLor.AppConstants;
 
 namespace JaldaLor
 {
@@ -127,8 +128,8 @@ namespace JaldaLor
 
             ReadOnlyCollection<string> arguments = new ReadOnlyCollection<string>(Environment.GetCommandLineArgs().ToList());
 
-            this.Width = 725;
-            this.Height = 750;
+            this.Width = MIN_WIDTH;
+            this.Height = MIN_HEIGHT;
             ckClear.Checked = true;
             this.AllowDrop = true;
             lv.AllowDrop = true;
@@ -302,20 +303,20 @@ namespace JaldaLor
         {
             // The minimum size matches the size set in frmMain_Load. Any smaller resize is pushed
             // back to it.
-            if (this.Height < 750)
+            if (this.Height < MIN_HEIGHT)
             {
-                this.Height = 750;
+                this.Height = MIN_HEIGHT;
             }
 
-            if (this.Width < 725)
+            if (this.Width < MIN_WIDTH)
             {
-                this.Width = 725;
+                this.Width = MIN_WIDTH;
             }
 
             // DWG Version Width
             lv.Columns[0].Width = lv.Width - 400;
-            lv.Columns[1].Width = 200;
-            lv.Columns[2].Width = 200;
+            lv.Columns[1].Width = VERSION_WIDTH;
+            lv.Columns[2].Width = ACAD_WIDTH;
         }
 
         private void GetFiles(string Foldername)
@@ -701,8 +702,8 @@ namespace JaldaLor
                 lv.Columns.Add("Last Saved In");
 
                 lv.Columns[0].Width = lv.Width - 400;
-                lv.Columns[1].Width = 200;
-                lv.Columns[2].Width = 200;
+                lv.Columns[1].Width = VERSION_WIDTH;
+                lv.Columns[2].Width = ACAD_WIDTH;
             }
 
         }
@@ -1415,7 +1416,7 @@ namespace JaldaLor
                     this.dgDetails.Rows.Add(new object[] { this.myDetail.xmlFilename, this.myDetail.AlignmentName, this.myDetail.StartStation, this.myDetail.EndStation, this.myDetail.WorksheetName });
                     // Excel limits sheet names to 31 characters. FormatWorksheetName applies the
                     // limit when the report is created.
-                    if (this.myDetail.WorksheetName.Length > 31)
+                    if (this.myDetail.WorksheetName.Length > XL_MAX_SHEET_NAME_LENGTH)
                     {
                         this.lblEarthworkMessage.Text = "Worksheet name will be truncated to 31 character maximum";
                     }

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Xml;
 using Microsoft.VisualBasic;
+using static JaldaLor.AppConstants;
 
 namespace JaldaLor
 {
@@ -355,11 +356,11 @@ namespace JaldaLor
 
                     mySummary.Division[idDivision].Details[idXS].xlSheetName = xlSheetName;
                     mySummary.Division[idDivision].Details[idXS].AllStations = true;
-                    mySummary.Division[idDivision].Details[idXS].StartingRow = 7;
+                    mySummary.Division[idDivision].Details[idXS].StartingRow = DATA_ROW_START_DETAIL;
 
                     if (!appXL.SetWorksheet(xlSheetName)) { return default(SummaryDivision); }
                     // The first station is read from the first data row of the detail sheet.
-                    mySummary.Division[idDivision].Details[idXS].StartingStation = appXL.GetCellValue((modEarthwork.colDetail.cStation) + ((int)mySummary.Division[idDivision].Details[idXS].StartingRow).ToString());
+                    mySummary.Division[idDivision].Details[idXS].StartingStation = appXL.GetCellValue((modEarthwork.colDetail.cStation) + mySummary.Division[idDivision].Details[idXS].StartingRow.ToString());
 
                     appXL.LastCellsWithData(ref endRows, ref endCols);
 
@@ -368,7 +369,7 @@ namespace JaldaLor
                     // 7..40 and B41 is empty, EndingRow is 40.
                     endRows = appXL.FindValueInColumn("", "B", mySummary.Division[idDivision].Details[idXS].StartingRow, endRows, false);
                     mySummary.Division[idDivision].Details[idXS].EndingRow = endRows - 1;
-                    mySummary.Division[idDivision].Details[idXS].EndingStation = appXL.GetCellValue((modEarthwork.colDetail.cStation) + ((int)mySummary.Division[idDivision].Details[idXS].EndingRow).ToString());
+                    mySummary.Division[idDivision].Details[idXS].EndingStation = appXL.GetCellValue((modEarthwork.colDetail.cStation) + mySummary.Division[idDivision].Details[idXS].EndingRow.ToString());
 
                 }
 
@@ -409,15 +410,15 @@ namespace JaldaLor
                     {
                         mySummary.Division[idDivision].Details[idSheet].xlSheetName = sheetArray[idSheet];
                         mySummary.Division[idDivision].Details[idSheet].AllStations = true;
-                        mySummary.Division[idDivision].Details[idSheet].StartingRow = 7;
+                        mySummary.Division[idDivision].Details[idSheet].StartingRow = DATA_ROW_START_DETAIL;
 
                         if (!appXL.SetWorksheet(sheetArray[idSheet])) { return default(SummaryDivision); }
-                        mySummary.Division[idDivision].Details[idSheet].StartingStation = appXL.GetCellValue((modEarthwork.colDetail.cStation) + ((int)mySummary.Division[idDivision].Details[idSheet].StartingRow).ToString());
+                        mySummary.Division[idDivision].Details[idSheet].StartingStation = appXL.GetCellValue((modEarthwork.colDetail.cStation) + mySummary.Division[idDivision].Details[idSheet].StartingRow.ToString());
 
                         appXL.LastCellsWithData(ref endRows, ref endCols);
                         endRows = appXL.FindValueInColumn("", "B", mySummary.Division[idDivision].Details[idSheet].StartingRow, endRows, false);
                         mySummary.Division[idDivision].Details[idSheet].EndingRow = endRows - 1;
-                        mySummary.Division[idDivision].Details[idSheet].EndingStation = appXL.GetCellValue((modEarthwork.colDetail.cStation) + ((int)mySummary.Division[idDivision].Details[idSheet].EndingRow).ToString());
+                        mySummary.Division[idDivision].Details[idSheet].EndingStation = appXL.GetCellValue((modEarthwork.colDetail.cStation) + mySummary.Division[idDivision].Details[idSheet].EndingRow.ToString());
 
 
                     }//foreach
@@ -585,17 +586,17 @@ namespace JaldaLor
 
                         // Row 5 of each detail sheet holds the factors. Only this first call names
                         // the sheet, and the remaining factor calls give just the cell address.
-                        appXL.UpdateCell(myFileName, colDetail.cExpandedCut + 5.ToString(), ewDetails.efCut.ToString());
-                        appXL.UpdateCell(colDetail.cExpandedFill + 5.ToString(), ewDetails.efFill.ToString());
-                        appXL.UpdateCell(colDetail.cExpandedMarshBackFill + 5.ToString(), ewDetails.efMarshBackfill.ToString());
-                        appXL.UpdateCell(colDetail.cExpandedRock + 5.ToString(), ewDetails.efRock.ToString());
-                        appXL.UpdateCell(colDetail.cExpandedEBSBackfill + 5.ToString(), ewDetails.efEBSBackfill.ToString());
-                        appXL.UpdateCell(colDetail.cReducedMarshInFill + 5.ToString(), ewDetails.efReducedMarsh.ToString());
-                        appXL.UpdateCell(colDetail.cReducedEBSInFill + 5.ToString(), ewDetails.efReducedEBS.ToString());
+                        appXL.UpdateCell(myFileName, colDetail.cExpandedCut + EXPANSION_FACTOR_ROW_DETAIL.ToString(), ewDetails.efCut.ToString());
+                        appXL.UpdateCell(colDetail.cExpandedFill + EXPANSION_FACTOR_ROW_DETAIL.ToString(), ewDetails.efFill.ToString());
+                        appXL.UpdateCell(colDetail.cExpandedMarshBackFill + EXPANSION_FACTOR_ROW_DETAIL.ToString(), ewDetails.efMarshBackfill.ToString());
+                        appXL.UpdateCell(colDetail.cExpandedRock + EXPANSION_FACTOR_ROW_DETAIL.ToString(), ewDetails.efRock.ToString());
+                        appXL.UpdateCell(colDetail.cExpandedEBSBackfill + EXPANSION_FACTOR_ROW_DETAIL.ToString(), ewDetails.efEBSBackfill.ToString());
+                        appXL.UpdateCell(colDetail.cReducedMarshInFill + EXPANSION_FACTOR_ROW_DETAIL.ToString(), ewDetails.efReducedMarsh.ToString());
+                        appXL.UpdateCell(colDetail.cReducedEBSInFill + EXPANSION_FACTOR_ROW_DETAIL.ToString(), ewDetails.efReducedEBS.ToString());
 
                         // Row 7 is the first data row. GetEarthworkDivisionsFromList assumes the
                         // same start row when it sums these sheets.
-                        appXL.ImportCSV(csvFile, myFileName, 7, true);
+                        appXL.ImportCSV(csvFile, myFileName, DATA_ROW_START_DETAIL, true);
 
                         //Format number ranges
                         int formatRows = 0;
@@ -604,7 +605,7 @@ namespace JaldaLor
   
                         // The formatting covers the reduced and mass-ordinate columns from row 7
                         // down to the last used row.
-                        appXL.FormatNumberRange(colDetail.cReducedMarshInFill + 7, colDetail.LastColumn + formatRows.ToString(), 0, true);
+                        appXL.FormatNumberRange(colDetail.cReducedMarshInFill + DATA_ROW_START_DETAIL, colDetail.LastColumn + formatRows.ToString(), 0, true);
                         appXL.SetCell("A1");
                         // The title is written as "DIVISION -- name". The summary pass later
                         // replaces the "--" with the division number.
@@ -693,12 +694,12 @@ namespace JaldaLor
                     // multiplies by, for example "J3". The formulas reference these cells rather
                     // than copying the values, so editing a factor in Excel recalculates the
                     // sheet.
-                    appXL.UpdateCell(xlSummarySheet, modEarthwork.colSummary.cReducedMarshInFill + 3.ToString(), ewSummary.efReducedMarsh.ToString());
-                    appXL.UpdateCell(modEarthwork.colSummary.cReducedEBSInFill + 3.ToString(), ewSummary.efReducedEBS.ToString());
-                    appXL.UpdateCell(modEarthwork.colSummary.cExpandedMarshBackFill + 3.ToString(), ewSummary.efMarshBackfill.ToString());
-                    appXL.UpdateCell(modEarthwork.colSummary.cExpandedEBSBackfill + 3.ToString(), ewSummary.efEBSBackfill.ToString());
-                    appXL.UpdateCell(modEarthwork.colSummary.cExpandedRock + 3.ToString(), ewSummary.efRock.ToString());
-                    appXL.UpdateCell(modEarthwork.colSummary.cExpandedFill + 3.ToString(), ewSummary.efFill.ToString());
+                    appXL.UpdateCell(xlSummarySheet, modEarthwork.colSummary.cReducedMarshInFill + EXPANSION_FACTOR_ROW_SUMMARY.ToString(), ewSummary.efReducedMarsh.ToString());
+                    appXL.UpdateCell(modEarthwork.colSummary.cReducedEBSInFill + EXPANSION_FACTOR_ROW_SUMMARY.ToString(), ewSummary.efReducedEBS.ToString());
+                    appXL.UpdateCell(modEarthwork.colSummary.cExpandedMarshBackFill + EXPANSION_FACTOR_ROW_SUMMARY.ToString(), ewSummary.efMarshBackfill.ToString());
+                    appXL.UpdateCell(modEarthwork.colSummary.cExpandedEBSBackfill + EXPANSION_FACTOR_ROW_SUMMARY.ToString(), ewSummary.efEBSBackfill.ToString());
+                    appXL.UpdateCell(modEarthwork.colSummary.cExpandedRock + EXPANSION_FACTOR_ROW_SUMMARY.ToString(), ewSummary.efRock.ToString());
+                    appXL.UpdateCell(modEarthwork.colSummary.cExpandedFill + EXPANSION_FACTOR_ROW_SUMMARY.ToString(), ewSummary.efFill.ToString());
 
 
                     //Get Divisions from ewSummary
@@ -740,7 +741,7 @@ namespace JaldaLor
                     {
                         case 1:
                             //Delete Range (template sheet has room for 2 divisions)
-                            appXL.RowsDelete(10, 15);
+                            appXL.RowsDelete(DIVISION_TEMPLATE_ROW_START, DIVISION_TEMPLATE_ROW_END);
                             break;
 
                         case 2:
@@ -755,10 +756,10 @@ namespace JaldaLor
                             for (int idWS = 3; idWS <= workbookSheets; idWS++)
                             {
                                 int idStart = rowPosition;
-                                int idEnd = rowPosition + 6 - 1;
+                                int idEnd = rowPosition + DIVISION_TEMPLATE_ROWS - 1;
 
                                 appXL.RowsInsert(idStart, idEnd);
-                                appXL.RowsCopy(10, 15, idStart);
+                                appXL.RowsCopy(DIVISION_TEMPLATE_ROW_START, DIVISION_TEMPLATE_ROW_END, idStart);
 
                                 // idEnd now points at the fifth row of the new table, which holds
                                 // the subtotal label. Example: for rows 16..21 the label goes in
@@ -767,7 +768,7 @@ namespace JaldaLor
                                 appXL.UpdateCell("A" + idStart.ToString(), (("Division " + idWS.ToString())).ToUpper());
                                 appXL.UpdateCell("A" + idEnd.ToString(), ("Division " + idWS.ToString() + " Subtotal").ToUpper());
 
-                                rowPosition = rowPosition + 6;
+                                rowPosition = rowPosition + DIVISION_TEMPLATE_ROWS;
                             }//for
                             break;
 
@@ -779,7 +780,7 @@ namespace JaldaLor
                     // Each template table has a header row, three detail rows starting at row 5, a
                     // subtotal row and one more row. This loop resizes the detail rows to the
                     // sheet count and records the resulting row numbers.
-                    rowPosition = 5;
+                    rowPosition = DATA_ROW_START_SUMMARY;
                     int oldStart;
 
 
@@ -846,7 +847,7 @@ namespace JaldaLor
 
                         // The step between tables is 6 rows, matching the table height of the
                         // template.
-                        rowPosition = rowPosition + 6;
+                        rowPosition = rowPosition + DIVISION_TEMPLATE_ROWS;
 
 
 
@@ -913,23 +914,23 @@ namespace JaldaLor
                             appXL.SumColumn((xlSheetName + "!" + modEarthwork.colDetail.cVolRockExc), rowStart, rowEnd, xlString, modEarthwork.colSummary.cVolRockExc);
 
                             //Reduced Marsh Fill Volume
-                            xlCellValue = "=(" + modEarthwork.colSummary.cVolMarshExc + xlString + "*" + modEarthwork.colSummary.cReducedMarshInFill + 3.ToString() + ")";
+                            xlCellValue = "=(" + modEarthwork.colSummary.cVolMarshExc + xlString + "*" + modEarthwork.colSummary.cReducedMarshInFill + EXPANSION_FACTOR_ROW_SUMMARY.ToString() + ")";
                             appXL.UpdateCell(modEarthwork.colSummary.cReducedMarshInFill + xlString, xlCellValue);
 
                             //Reduced EBS Fill Volume
-                            xlCellValue = "=(" + modEarthwork.colSummary.cVolEBS + xlString + "*" + modEarthwork.colSummary.cReducedEBSInFill + 3.ToString() + ")";
+                            xlCellValue = "=(" + modEarthwork.colSummary.cVolEBS + xlString + "*" + modEarthwork.colSummary.cReducedEBSInFill + EXPANSION_FACTOR_ROW_SUMMARY.ToString() + ")";
                             appXL.UpdateCell(modEarthwork.colSummary.cReducedEBSInFill + xlString, xlCellValue);
 
                             //Expanded Marsh Borrow Backfill
-                            xlCellValue = "=(" + modEarthwork.colSummary.cVolMarshExc + xlString + "*" + modEarthwork.colSummary.cExpandedMarshBackFill + 3.ToString() + ")";
+                            xlCellValue = "=(" + modEarthwork.colSummary.cVolMarshExc + xlString + "*" + modEarthwork.colSummary.cExpandedMarshBackFill + EXPANSION_FACTOR_ROW_SUMMARY.ToString() + ")";
                             appXL.UpdateCell(modEarthwork.colSummary.cExpandedMarshBackFill + xlString, xlCellValue);
 
                             //Expanded EBS Borrow Backfill
-                            xlCellValue = "=(" + modEarthwork.colSummary.cVolEBS + xlString + "*" + modEarthwork.colSummary.cExpandedEBSBackfill + 3.ToString() + ")";
+                            xlCellValue = "=(" + modEarthwork.colSummary.cVolEBS + xlString + "*" + modEarthwork.colSummary.cExpandedEBSBackfill + EXPANSION_FACTOR_ROW_SUMMARY.ToString() + ")";
                             appXL.UpdateCell(modEarthwork.colSummary.cExpandedEBSBackfill + xlString, xlCellValue);
 
                             //Expanded Rock Volume
-                            xlCellValue = "=(" + modEarthwork.colSummary.cVolRockExc + xlString + "*" + modEarthwork.colSummary.cExpandedRock + 3.ToString() + ")";
+                            xlCellValue = "=(" + modEarthwork.colSummary.cVolRockExc + xlString + "*" + modEarthwork.colSummary.cExpandedRock + EXPANSION_FACTOR_ROW_SUMMARY.ToString() + ")";
                             appXL.UpdateCell(modEarthwork.colSummary.cExpandedRock + xlString, xlCellValue);
 
                             //Unexpanded Fill Volume
@@ -946,7 +947,7 @@ namespace JaldaLor
                             xlCellValue = xlCellValue +
 
                                 ")*" +
-                                modEarthwork.colSummary.cExpandedFill + 3.ToString() + ")";
+                                modEarthwork.colSummary.cExpandedFill + EXPANSION_FACTOR_ROW_SUMMARY.ToString() + ")";
 
                             appXL.UpdateCell(modEarthwork.colSummary.cExpandedFill + xlString, xlCellValue);
 
@@ -964,7 +965,7 @@ namespace JaldaLor
                             xlCellValue = xlCellValue +
 
                                 ")*" +
-                                modEarthwork.colSummary.cExpandedFill + 3.ToString() + ")";
+                                modEarthwork.colSummary.cExpandedFill + EXPANSION_FACTOR_ROW_SUMMARY.ToString() + ")";
                             appXL.UpdateCell(modEarthwork.colSummary.cMassOrd + xlString, xlCellValue);
 
                             //Get Waste
@@ -1143,7 +1144,7 @@ namespace JaldaLor
             var OutputName = InputName.Replace(".xml", "");
             // A sheet number prefix keeps two truncated names from colliding when they share the
             // first 28 characters.
-            if (OutputName.Length > 31) { OutputName = SheetNumber.ToString() + "-" + Microsoft.VisualBasic.Strings.Left(OutputName, 28); }
+            if (OutputName.Length > XL_MAX_SHEET_NAME_LENGTH) { OutputName = SheetNumber.ToString() + "-" + Microsoft.VisualBasic.Strings.Left(OutputName, 28); }
             //replace invalid characters
             OutputName = OutputName.Replace("?", "-");
             // Other characters Excel rejects in sheet names, namely : \ / and *, are passed
