@@ -139,7 +139,7 @@ namespace JaldaLor
             this.MenuStrip1 = new System.Windows.Forms.MenuStrip();
             this.FileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.OpenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.OpenFolderToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.SaveAsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ExitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.Label1 = new System.Windows.Forms.Label();
@@ -1391,7 +1391,7 @@ namespace JaldaLor
             // 
             this.FileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.OpenToolStripMenuItem,
-            this.ToolStripMenuItem1,
+            this.OpenFolderToolStripMenuItem,
             this.SaveAsToolStripMenuItem,
             this.ExitToolStripMenuItem});
             this.FileToolStripMenuItem.Name = "FileToolStripMenuItem";
@@ -1405,12 +1405,12 @@ namespace JaldaLor
             this.OpenToolStripMenuItem.Text = "Open...";
             this.OpenToolStripMenuItem.Click += new System.EventHandler(this.OpenToolStripMenuItem_Click);
             // 
-            // ToolStripMenuItem1
+            // OpenFolderToolStripMenuItem
             // 
-            this.ToolStripMenuItem1.Name = "ToolStripMenuItem1";
-            this.ToolStripMenuItem1.Size = new System.Drawing.Size(148, 22);
-            this.ToolStripMenuItem1.Text = "Open Folder...";
-            this.ToolStripMenuItem1.Click += new System.EventHandler(this.ToolStripMenuItem1_Click);
+            this.OpenFolderToolStripMenuItem.Name = "OpenFolderToolStripMenuItem";
+            this.OpenFolderToolStripMenuItem.Size = new System.Drawing.Size(148, 22);
+            this.OpenFolderToolStripMenuItem.Text = "Open Folder...";
+            this.OpenFolderToolStripMenuItem.Click += new System.EventHandler(this.OpenFolderToolStripMenuItem_Click);
             // 
             // SaveAsToolStripMenuItem
             // 
@@ -1633,7 +1633,7 @@ namespace JaldaLor
         internal System.Windows.Forms.MenuStrip MenuStrip1;
         internal System.Windows.Forms.ToolStripMenuItem FileToolStripMenuItem;
         internal System.Windows.Forms.ToolStripMenuItem OpenToolStripMenuItem;
-        internal System.Windows.Forms.ToolStripMenuItem ToolStripMenuItem1;
+        internal System.Windows.Forms.ToolStripMenuItem OpenFolderToolStripMenuItem;
         internal System.Windows.Forms.ToolStripMenuItem SaveAsToolStripMenuItem;
         internal System.Windows.Forms.ToolStripMenuItem ExitToolStripMenuItem;
         internal System.Windows.Forms.Label Label1;

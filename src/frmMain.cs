@@ -718,7 +718,7 @@ namespace JaldaLor
 
             ValidatePaths(ref strSource, ref strDest);
 
-            UpdateButtonOptions((bool)modMain.myAppSettings.SourceFolderExists(strSource), (bool)modMain.myAppSettings.DestinationFolderExists(strDest));
+            UpdateButtonOptions(modMain.myAppSettings.SourceFolderExists(strSource), modMain.myAppSettings.DestinationFolderExists(strDest));
         }
 
         private void txtDestination_TextChanged(object sender, EventArgs e)
@@ -906,7 +906,7 @@ namespace JaldaLor
                     includedFolderLists.RemoveAll(x => excludedFoldersLists.Contains(x));
 
 
-                    List<string> filetyes = new List<string>();
+                    List<string> fileTypes = new List<string>();
                     // Find the controls 
                     foreach (Control control in this.tabCtrlMain.SelectedTab.Controls)
                     {
@@ -918,30 +918,30 @@ namespace JaldaLor
                                 switch (ctrl.Text)
                                 {
                                     case "BAK":
-                                        filetyes.Add(".bak");
+                                        fileTypes.Add(".bak");
                                         break;
                                     case "DWF(x)":
-                                        filetyes.Add(".dwf");
-                                        filetyes.Add(".dwfx");
+                                        fileTypes.Add(".dwf");
+                                        fileTypes.Add(".dwfx");
                                         break;
                                     case "ZIP":
-                                        filetyes.Add(".zip");
+                                        fileTypes.Add(".zip");
                                         break;
                                     case "DWL":
-                                        filetyes.Add(".dwl");
+                                        fileTypes.Add(".dwl");
                                         break;
                                     case "PDF":
-                                        filetyes.Add(".pdf");
+                                        fileTypes.Add(".pdf");
                                         break;
                                     case "Images":
-                                        filetyes.Add(".tif");
-                                        filetyes.Add(".tiff");
-                                        filetyes.Add(".gif");
-                                        filetyes.Add(".jpeg");
-                                        filetyes.Add(".jpg");
-                                        filetyes.Add(".png");
-                                        filetyes.Add(".bmp");
-                                        filetyes.Add(".sid");
+                                        fileTypes.Add(".tif");
+                                        fileTypes.Add(".tiff");
+                                        fileTypes.Add(".gif");
+                                        fileTypes.Add(".jpeg");
+                                        fileTypes.Add(".jpg");
+                                        fileTypes.Add(".png");
+                                        fileTypes.Add(".bmp");
+                                        fileTypes.Add(".sid");
                                         break;
                                 }
                             }
@@ -958,7 +958,7 @@ namespace JaldaLor
                             list[i] = list[i].Trim();
                             if (list[i] != null && list[i] != string.Empty)
                             {
-                                filetyes.Add(list[i]);
+                                fileTypes.Add(list[i]);
                             }
                         }
 
@@ -968,7 +968,7 @@ namespace JaldaLor
                     if (Result.Equals(DialogResult.OK))
                     {
                         this.Hide();
-                        this.DeleteSelectedFolderFiles(includedFolderLists, filetyes);
+                        this.DeleteSelectedFolderFiles(includedFolderLists, fileTypes);
                         this.Show();
                     }
 
@@ -1050,7 +1050,7 @@ namespace JaldaLor
                 // Each file in every folder advances the percentage by the same share, whether or
                 // not it is deleted. Example: 400 files give 0.25% per file.
                 var unit = (double)100 / fileCount;
-                double progreessBar = 0;
+                double progress = 0;
 
 
                 foreach (var folder in directories)
@@ -1084,10 +1084,10 @@ namespace JaldaLor
                             // Every file deleted is logged with a timestamp to DeletedFileLog.txt
                             // in My Documents.
                             WriteToFile(fi.FullName);
-                            modMain.myClearCache.pBar.Value = Convert.ToInt32(progreessBar);
-                            modMain.myClearCache.lblMajor.Text = Convert.ToInt32(progreessBar) + "% completed";
+                            modMain.myClearCache.pBar.Value = Convert.ToInt32(progress);
+                            modMain.myClearCache.lblMajor.Text = Convert.ToInt32(progress) + "% completed";
                         }
-                        progreessBar = progreessBar + unit;
+                        progress = progress + unit;
                     }
 
                 }
@@ -1175,13 +1175,12 @@ namespace JaldaLor
         /// <summary>
         /// Log the deleted files
         /// </summary>
-        /// <param name="fileFUllName">Name of the File</param>
-        private void WriteToFile(string fileFUllName)
+        /// <param name="fileFullName">Name of the File</param>
+        private void WriteToFile(string fileFullName)
         {
             try
             {
-                Environment.SpecialFolder docName = (Environment.SpecialFolder)Enum.Parse(typeof(Environment.SpecialFolder), "MyDocuments");
-                string myDoc = Environment.GetFolderPath(docName);
+                string myDoc = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
                 string myLogFile = Path.Combine(myDoc, "DeletedFileLog.txt");
                 FileStream myFile = null;
                 if (!File.Exists(myLogFile))
@@ -1197,7 +1196,7 @@ namespace JaldaLor
                 {
                     using (StreamWriter sw = new StreamWriter(myLogFile, true))
                     {
-                        sw.WriteLine(DateTime.Now.ToString("dd/MMM/yyyy hh:mm:ss tt") + " " + fileFUllName);
+                        sw.WriteLine(DateTime.Now.ToString("dd/MMM/yyyy hh:mm:ss tt") + " " + fileFullName);
                         sw.Close();
                     }
                 }
@@ -1226,7 +1225,7 @@ namespace JaldaLor
 
         }
 
-        private void ToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void OpenFolderToolStripMenuItem_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog1.Description = "Select Folder";
             FolderBrowserDialog1.ShowNewFolderButton = false;
@@ -1257,7 +1256,7 @@ namespace JaldaLor
 
         private void SaveToCSV(string filename)
         {
-            clsOutput myO = new clsOutput();
+            clsOutput myOutput = new clsOutput();
             int i;
             int Max = lv.Items.Count - 1;
             string[] v = new string[3];
@@ -1265,10 +1264,10 @@ namespace JaldaLor
             v[1] = "DWG Version";
             v[2] = "Last Saved In";
 
-            myO.OpenTextFile_ForWrite(filename);
-            myO.CSV_WriteHeader("DWG Version Information");
-            myO.CSV_WriteLine("");
-            myO.CSV_WriteTableRow(v);
+            myOutput.OpenTextFile_ForWrite(filename);
+            myOutput.CSV_WriteHeader("DWG Version Information");
+            myOutput.CSV_WriteLine("");
+            myOutput.CSV_WriteTableRow(v);
 
             // Rows are written in the list's current display order, so any column sort is kept in
             // the CSV.
@@ -1277,10 +1276,10 @@ namespace JaldaLor
                 v[0] = lv.Items[i].SubItems[0].Text;
                 v[1] = lv.Items[i].SubItems[1].Text;
                 v[2] = lv.Items[i].SubItems[2].Text;
-                myO.CSV_WriteTableRow(v);
+                myOutput.CSV_WriteTableRow(v);
             }
 
-            myO.CloseTextFile_ForWrite();
+            myOutput.CloseTextFile_ForWrite();
         }
 
         private void radC3D2018_CheckedChanged(object sender, EventArgs e)
@@ -1323,9 +1322,7 @@ namespace JaldaLor
                 // rest of the command line is used, which matches no tab name.
                 string programPath = Environment.GetCommandLineArgs()[0];
                 string args = Environment.CommandLine.Substring(Environment.CommandLine.IndexOf(programPath) + programPath.Length);
-                string result = args.Substring(args.IndexOf("/") + 1);
-
-                return result;
+                return args.Substring(args.IndexOf("/") + 1);
 
             }
             catch (Exception)
@@ -1340,8 +1337,7 @@ namespace JaldaLor
         {
             try
             {
-                Environment.SpecialFolder docName = (Environment.SpecialFolder)Enum.Parse(typeof(Environment.SpecialFolder), "MyDocuments");
-                string myDoc = Environment.GetFolderPath(docName);
+                string myDoc = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
                 string configFile = Path.Combine(myDoc, "AppConfigXML.xml");
                 FileStream myFile = null;
                 if (!File.Exists(configFile))
