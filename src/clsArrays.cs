@@ -266,10 +266,10 @@ namespace JaldaLor
             arrOut = new byte[inCollection.Count + 1];
             try
             {
-                foreach (byte siIn in inCollection)
+                foreach (byte bIn in inCollection)
                 {
                     x++;
-                    arrOut[x] = siIn;
+                    arrOut[x] = bIn;
                 }
             }
             catch (Exception ex)

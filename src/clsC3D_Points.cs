@@ -24,7 +24,7 @@ namespace JaldaLor
             int intMax = Information.UBound(dblArray, 1);
             // The stride is 3 for X,Y,Z triples and 2 for X,Y pairs; a length that is not a
             // multiple of the stride makes the last read index past the end and throws.
-            int intInc = Convert.ToInt32(Interaction.IIf(is3D, 3, 2));
+            int intInc = is3D ? 3 : 2;
 
             // One slot is allocated per input double, which is always at least as many as there
             // are points; the unused tail is trimmed below.

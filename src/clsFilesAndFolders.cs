@@ -58,8 +58,7 @@ namespace JaldaLor
                     }
                     else
                     {
-                        bool bReturn = CopyFolder(fromPath, toPath, templateFolderName, newFolderName);
-                        return bReturn;
+                        return CopyFolder(fromPath, toPath, templateFolderName, newFolderName);
                     }
                 }
             }
@@ -123,10 +122,10 @@ namespace JaldaLor
                             if (strName.Contains(oldName))
                             {
                                 strName = Path.Combine(outPath, GetFolderFromPath(strFile));
-                                string newPathsName = Path.Combine(outPath, GetFolderFromPath(strFile).Replace(oldName, newName));
+                                string newPathName = Path.Combine(outPath, GetFolderFromPath(strFile).Replace(oldName, newName));
                                 // File.Move throws if the renamed file already exists. The catch
                                 // then aborts the rest of this folder level and returns false.
-                                File.Move(strName, newPathsName);
+                                File.Move(strName, newPathName);
                             }
                         }
                     }
@@ -146,8 +145,8 @@ namespace JaldaLor
                             if (strName.Contains(oldName))
                             {
                                 strName = strName.Replace(oldName, newName);
-                                string newPathsNAme = Path.Combine(outPath, strName);
-                                Directory.Move(filePathName, newPathsNAme);
+                                string newPathName = Path.Combine(outPath, strName);
+                                Directory.Move(filePathName, newPathName);
                             }
                         }
 
@@ -236,16 +235,16 @@ namespace JaldaLor
                 // Enumeration is recursive and parents come before their children, so walking the
                 // list backwards deletes the deepest folders first.
                 List<string> subdirectories = new List<string>(Directory.EnumerateDirectories(inPath, "*", SearchOption.AllDirectories));
-                string[] files = subdirectories.ToArray();
-                for (int i = files.Length - 1; i >= 0; i += -1)
+                string[] folders = subdirectories.ToArray();
+                for (int i = folders.Length - 1; i >= 0; i += -1)
                 {
-                    if (Directory.Exists(files[i]))
+                    if (Directory.Exists(folders[i]))
                     {
                         try
                         {
                             // The non-recursive Delete throws on folders that still hold files,
                             // and the empty catch skips them. Only empty folder trees are removed.
-                            Directory.Delete(files[i]);
+                            Directory.Delete(folders[i]);
                         }
                         catch 
                         {

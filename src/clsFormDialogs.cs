@@ -258,11 +258,10 @@ namespace JaldaLor
         /// </summary>
         public void DeleteFile(string file)
         {
-            List<System.Diagnostics.Process> resultList = new List<System.Diagnostics.Process>();
-            resultList = FileUtil.WhoIsLocking(file);
+            List<System.Diagnostics.Process> resultList = FileUtil.WhoIsLocking(file);
             if (resultList.Count > 0)
             {
-                bool bDone;
+                bool bRetry;
                 foreach (System.Diagnostics.Process aProcess in resultList)
                 {
                     if (aProcess.MachineName == ".")
@@ -270,13 +269,13 @@ namespace JaldaLor
                         FileUtil.localProcessKill(aProcess.ProcessName);
                     }
                 }
-                bDone = true;
-                for (int tries = 0; bDone && tries < 20; tries++)
+                bRetry = true;
+                for (int tries = 0; bRetry && tries < 20; tries++)
                 {
                     try
                     {
                         File.Delete(file);
-                        bDone = false;
+                        bRetry = false;
                     }
                     catch 
                     { 
@@ -287,13 +286,13 @@ namespace JaldaLor
             }
             else
             {
-                bool bDone = true;
-                for (int tries = 0; bDone && tries < 20; tries++)
+                bool bRetry = true;
+                for (int tries = 0; bRetry && tries < 20; tries++)
                 {
                     try
                     {
                         File.Delete(file);
-                        bDone = false;
+                        bRetry = false;
                     }
                     catch
                     {

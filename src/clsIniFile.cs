@@ -66,12 +66,11 @@ namespace JaldaLor
                 return false;
             }
         }
-        public string GetINIString(string SectionName, string keyName, string iniFile, string defalutValue)
+        public string GetINIString(string SectionName, string keyName, string iniFile, string defaultValue)
         {
-            int iRead;
             // Values longer than 499 characters are cut off by the API to fit the buffer.
             System.Text.StringBuilder retvalue = new System.Text.StringBuilder(500);
-            iRead = GetPrivateProfileString(SectionName, keyName, defalutValue, retvalue, retvalue.Capacity, iniFile);
+            GetPrivateProfileString(SectionName, keyName, defaultValue, retvalue, retvalue.Capacity, iniFile);
             return retvalue.ToString();
         }
         public bool SetINIString(string SectionName, string keyName, string iniFile, string keyValue)

@@ -257,12 +257,12 @@ namespace JaldaLor {
                 return false;
             } else {
                 try {
-                    string param_OpenTag = "<table border=0 cellspacing=" + this.reportTable.CellSpacing.ToString() + " cellpadding=" + this.reportTable.CellPadding.ToString() + " width=" + this.reportTable.TableWidth.ToString() + ">";
-                    this.tsOut.WriteLine(param_OpenTag);
+                    string tableTag = "<table border=0 cellspacing=" + this.reportTable.CellSpacing.ToString() + " cellpadding=" + this.reportTable.CellPadding.ToString() + " width=" + this.reportTable.TableWidth.ToString() + ">";
+                    this.tsOut.WriteLine(tableTag);
                     int i;
                     // LBound to UBound covers the whole array, whatever its lower bound.
-                    var loopTo = Microsoft.VisualBasic.Information.UBound((System.Array)strColHeaders, 1);
-                    for (i = Microsoft.VisualBasic.Information.LBound((System.Array)strColHeaders, 1); i <= loopTo; i++) {
+                    var loopTo = Microsoft.VisualBasic.Information.UBound(strColHeaders, 1);
+                    for (i = Microsoft.VisualBasic.Information.LBound(strColHeaders, 1); i <= loopTo; i++) {
                         this.tsOut.WriteLine("\t\t<th valign=\"top\" align=\"left\">");
                         string strColData = "\t\t\t";
                         if (Microsoft.VisualBasic.Strings.Len(strColHeaders[i]) == 0)
@@ -330,11 +330,11 @@ namespace JaldaLor {
                 try {
                     this.HTML_OpenTableRow();
                     int i;
-                    var loopTo = Microsoft.VisualBasic.Information.UBound((System.Array)strRowData, 1);
-                    for (i = Microsoft.VisualBasic.Information.LBound((System.Array)strRowData, 1); i <= loopTo; i++) {
-                        string parName = "\t\t<td valign=\"top\" align=\"left\" ";
-                        parName = parName + " width=" + this.reportTable.CellWidth.ToString() + ">";
-                        this.tsOut.WriteLine(parName);
+                    var loopTo = Microsoft.VisualBasic.Information.UBound(strRowData, 1);
+                    for (i = Microsoft.VisualBasic.Information.LBound(strRowData, 1); i <= loopTo; i++) {
+                        string cellTag = "\t\t<td valign=\"top\" align=\"left\" ";
+                        cellTag = cellTag + " width=" + this.reportTable.CellWidth.ToString() + ">";
+                        this.tsOut.WriteLine(cellTag);
                         string strColData = "\t\t\t";
                         if (Microsoft.VisualBasic.Strings.Len(strRowData[i]) == 0)
                             strColData += "&nbsp;";
@@ -361,9 +361,9 @@ namespace JaldaLor {
                 return false;
             } else {
                 try {
-                    string parName = "\t\t<td valign=\"top\" align=\"left\" ";
-                    parName = parName + " width=" + this.reportTable.CellWidth.ToString() + ">";
-                    this.tsOut.WriteLine(parName);
+                    string cellTag = "\t\t<td valign=\"top\" align=\"left\" ";
+                    cellTag = cellTag + " width=" + this.reportTable.CellWidth.ToString() + ">";
+                    this.tsOut.WriteLine(cellTag);
                     string strColData = "\t\t\t";
                     if (Microsoft.VisualBasic.Strings.Len(cellValue) == 0)
                         strColData += "&nbsp;";
@@ -449,8 +449,8 @@ namespace JaldaLor {
                 try {
                     string strColData = "";
                     int i;
-                    var loopTo = Microsoft.VisualBasic.Information.UBound((System.Array)strRowData, 1);
-                    for (i = Microsoft.VisualBasic.Information.LBound((System.Array)strRowData, 1); i <= loopTo; i++)
+                    var loopTo = Microsoft.VisualBasic.Information.UBound(strRowData, 1);
+                    for (i = Microsoft.VisualBasic.Information.LBound(strRowData, 1); i <= loopTo; i++)
                         strColData = strColData + "\"" + Microsoft.VisualBasic.Strings.Replace(Microsoft.VisualBasic.Strings.StrConv(strRowData[i], this.outCASE, 0), "\"", "\"\"") + "\",";
                     strColData = Microsoft.VisualBasic.Strings.Left(strColData, Microsoft.VisualBasic.Strings.Len(strColData) - 1);
                     this.tsOut.WriteLine(strColData);
@@ -502,8 +502,8 @@ namespace JaldaLor {
                 try {
                     string strColData = "";
                     int i;
-                    var loopTo = Microsoft.VisualBasic.Information.UBound((System.Array)strRowData, 1);
-                    for (i = Microsoft.VisualBasic.Information.LBound((System.Array)strRowData, 1); i <= loopTo; i++)
+                    var loopTo = Microsoft.VisualBasic.Information.UBound(strRowData, 1);
+                    for (i = Microsoft.VisualBasic.Information.LBound(strRowData, 1); i <= loopTo; i++)
                         strColData = strColData + "\t" + Microsoft.VisualBasic.Strings.StrConv(strRowData[i], this.outCASE, 0);
                     this.tsOut.WriteLine(strColData);
                     return true;
