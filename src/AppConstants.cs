@@ -561,7 +561,7 @@ namespace JaldaLor
 
         public const string WSE = "WorksheetExists";
 
-        public const string HHCHZ = "#,##0";
+        public const string THOUSANDS_FORMAT = "#,##0";
 
         public const string TEXTS = "TEXT;";
 
@@ -685,7 +685,7 @@ namespace JaldaLor
 
         public const string SINGLE_QUOTE = @"'";
 
-        public const string BACKSLASH = "\"";
+        public const string DOUBLE_QUOTE = "\"";
 
         public const string N = "N";
 

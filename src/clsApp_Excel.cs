@@ -276,7 +276,7 @@ namespace JaldaLor
 
         public void FormatNumberRange(string fromCell, string toCell, int decimals, bool thousands)
         {
-            string format = thousands ? HHCHZ : DEFAULT_0;
+            string format = thousands ? THOUSANDS_FORMAT : DEFAULT_0;
             if (decimals > 0) { format = format + DOT + new string('0', decimals); }
             xlSheet.Range[fromCell + COLON + toCell].NumberFormat = format;
         }
