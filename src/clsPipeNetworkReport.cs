@@ -74,9 +74,7 @@ namespace JaldaLor
         /// </summary>
         private void BuildDictionary()
         {
-            myDictName = null;
             myDictName = new Dictionary<string, PipeData>();
-            myDictHandle = null;
             myDictHandle = new Dictionary<string, PipeData>();
             handleList = new List<string>();
             nameList = new List<string>();
@@ -135,9 +133,9 @@ namespace JaldaLor
         /// Formats the number with the current culture, the same way BuildDictionary forms its
         /// keys, so the keys match.
         /// </summary>
-        public PipeData GetPipeByHandle(long strHandle)
+        public PipeData GetPipeByHandle(long handle)
         {
-            return GetPipeByHandle(strHandle.ToString());
+            return GetPipeByHandle(handle.ToString());
         }
 
         /// <summary>
@@ -334,7 +332,7 @@ namespace JaldaLor
                 myData.CulvertLocation = value;
                 // Keeps IsCrossDrain derived from the location text, so it cannot be set on its
                 // own.
-                myData.IsCrossDrain = SetCrossDrainFromLocation(value);
+                myData.IsCrossDrain = IsCrossDrainLocation(value);
             }
         }
         public bool IsCrossDrain
@@ -346,7 +344,7 @@ namespace JaldaLor
         /// drains, and any other text does not. Only the blank test trims, so " Undefined " gives
         /// false. Strings.Trim and Strings.Len treat null as empty, so null gives true.
         /// </summary>
-        private bool SetCrossDrainFromLocation(string CulvertLocation)
+        private bool IsCrossDrainLocation(string CulvertLocation)
         {
             if (Strings.Len(Strings.Trim(CulvertLocation)) == 0)
             {

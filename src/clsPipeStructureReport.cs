@@ -50,7 +50,7 @@ namespace JaldaLor
                 // Loads the record into myData. The handle came from the dictionary just built, so
                 // the lookup always hits.
                 GetStructureByHandle(I);
-                strDir = (myData.isLeftOffset ? "LT" : "RT").ToString();
+                strDir = myData.isLeftOffset ? "LT" : "RT";
                 iList.Add(I + ", " + myData.RefStationEQ + ", " + myData.Offset.ToString() + ", " + strDir + ", " + myData.RefAlignment
                     + ", " + myData.PayItemID + ", " + myData.PayItemDescription + ", " + myData.Count.ToString());
             }
@@ -72,33 +72,31 @@ namespace JaldaLor
         /// </summary>
         private void BuildDictionary()
         {
-            myDictName = null;
             myDictName = new Dictionary<string, PipeStructureData>();
-            myDictHandle = null;
             myDictHandle = new Dictionary<string, PipeStructureData>();
             handleList = new List<string>();
             nameList = new List<string>();
 
             string nameKey;
-            foreach (PipeStructureData iPipe in myList)
+            foreach (PipeStructureData iStructure in myList)
             {
                 //insert to handle dictionary 
-                if (!Information.IsNothing(iPipe.Handle))
+                if (!Information.IsNothing(iStructure.Handle))
                 {
-                    if (!myDictHandle.ContainsKey(iPipe.Handle.ToString()))
+                    if (!myDictHandle.ContainsKey(iStructure.Handle.ToString()))
                     {
-                        myDictHandle.Add(iPipe.Handle.ToString(), iPipe);
-                        handleList.Add(iPipe.Handle.ToString());
+                        myDictHandle.Add(iStructure.Handle.ToString(), iStructure);
+                        handleList.Add(iStructure.Handle.ToString());
                     }
                 }
                 //insert to name dictionary
-                if (!Information.IsNothing(iPipe.Name))
+                if (!Information.IsNothing(iStructure.Name))
                 {
                     // A name such as "5" becomes "000005". Longer names are kept as they are.
-                    nameKey = AddLeadingZeros(iPipe.Name, 6);
+                    nameKey = AddLeadingZeros(iStructure.Name, 6);
                     if (!myDictName.ContainsKey(nameKey))
                     {
-                        myDictName.Add(nameKey, iPipe);
+                        myDictName.Add(nameKey, iStructure);
                         nameList.Add(nameKey);
                     }
                 }
@@ -127,9 +125,9 @@ namespace JaldaLor
             }
             return myData;
         }
-        public PipeStructureData GetStructureByHandle(long strHandle)
+        public PipeStructureData GetStructureByHandle(long handle)
         {
-            return GetStructureByHandle(strHandle.ToString());
+            return GetStructureByHandle(handle.ToString());
         }
 
         /// <summary>
@@ -187,9 +185,9 @@ namespace JaldaLor
             }
             try
             {
-                foreach (PipeStructureData iPipe in iStruct)
+                foreach (PipeStructureData iStructure in iStruct)
                 {
-                    myList.Add(iPipe);
+                    myList.Add(iStructure);
                 }
                 return true;
             }
