@@ -96,7 +96,7 @@ namespace JaldaLor
             this.tabSRVtoPOINT = new System.Windows.Forms.TabPage();
             this.btnSelect = new System.Windows.Forms.Button();
             this.txtSRVFilename = new System.Windows.Forms.TextBox();
-            this.lblAlignment = new System.Windows.Forms.Label();
+            this.lblSRVFilename = new System.Windows.Forms.Label();
             this.btnOK = new System.Windows.Forms.Button();
             this.tabReplicateDB = new System.Windows.Forms.TabPage();
             this.btnDestination = new System.Windows.Forms.Button();
@@ -119,16 +119,16 @@ namespace JaldaLor
             this.ckZip = new System.Windows.Forms.CheckBox();
             this.ckDwf = new System.Windows.Forms.CheckBox();
             this.ckBak = new System.Windows.Forms.CheckBox();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.grpExcludeFolders = new System.Windows.Forms.GroupBox();
             this.listBoxExcludeFolders = new System.Windows.Forms.ListBox();
             this.btnAddExcludeFolders = new System.Windows.Forms.Button();
             this.btnRemoveExcludeFolders = new System.Windows.Forms.Button();
-            this.grpREX = new System.Windows.Forms.GroupBox();
+            this.grpIncludeFolders = new System.Windows.Forms.GroupBox();
             this.listBoxIncludeFolders = new System.Windows.Forms.ListBox();
             this.btnAddIncludeFolders = new System.Windows.Forms.Button();
             this.btnRemoveIncludeFolders = new System.Windows.Forms.Button();
             this.tabEnableDisableDalnoLio = new System.Windows.Forms.TabPage();
-            this.grpClearCache = new System.Windows.Forms.GroupBox();
+            this.grpEnableDisableDalnoLio = new System.Windows.Forms.GroupBox();
             this.grpDalnoLioStandards = new System.Windows.Forms.GroupBox();
             this.btnDalnoLioRemove = new System.Windows.Forms.Button();
             this.btnDalnoLioDisable = new System.Windows.Forms.Button();
@@ -145,8 +145,8 @@ namespace JaldaLor
             this.Label1 = new System.Windows.Forms.Label();
             this.ckClear = new System.Windows.Forms.CheckBox();
             this.lv = new System.Windows.Forms.ListView();
-            this.ColumnHeader1 = new System.Windows.Forms.ColumnHeader();
-            this.ColumnHeader2 = new System.Windows.Forms.ColumnHeader();
+            this.Filename = new System.Windows.Forms.ColumnHeader();
+            this.Version = new System.Windows.Forms.ColumnHeader();
             this.LastSaved = new System.Windows.Forms.ColumnHeader();
             this.tabClearCache = new System.Windows.Forms.TabPage();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
@@ -173,10 +173,10 @@ namespace JaldaLor
             this.tabSRVtoPOINT.SuspendLayout();
             this.tabReplicateDB.SuspendLayout();
             this.tabFileMaintenance.SuspendLayout();
-            this.groupBox1.SuspendLayout();
-            this.grpREX.SuspendLayout();
+            this.grpExcludeFolders.SuspendLayout();
+            this.grpIncludeFolders.SuspendLayout();
             this.tabEnableDisableDalnoLio.SuspendLayout();
-            this.grpClearCache.SuspendLayout();
+            this.grpEnableDisableDalnoLio.SuspendLayout();
             this.grpDalnoLioStandards.SuspendLayout();
             this.tabDWGVersion.SuspendLayout();
             this.MenuStrip1.SuspendLayout();
@@ -889,7 +889,7 @@ namespace JaldaLor
             this.tabSRVtoPOINT.BackColor = System.Drawing.SystemColors.Control;
             this.tabSRVtoPOINT.Controls.Add(this.btnSelect);
             this.tabSRVtoPOINT.Controls.Add(this.txtSRVFilename);
-            this.tabSRVtoPOINT.Controls.Add(this.lblAlignment);
+            this.tabSRVtoPOINT.Controls.Add(this.lblSRVFilename);
             this.tabSRVtoPOINT.Controls.Add(this.btnOK);
             this.tabSRVtoPOINT.Location = new System.Drawing.Point(4, 22);
             this.tabSRVtoPOINT.Name = "tabSRVtoPOINT";
@@ -919,14 +919,14 @@ namespace JaldaLor
             this.txtSRVFilename.Size = new System.Drawing.Size(686, 20);
             this.txtSRVFilename.TabIndex = 3;
             // 
-            // lblAlignment
+            // lblSRVFilename
             // 
-            this.lblAlignment.AutoSize = true;
-            this.lblAlignment.Location = new System.Drawing.Point(6, 13);
-            this.lblAlignment.Name = "lblAlignment";
-            this.lblAlignment.Size = new System.Drawing.Size(77, 13);
-            this.lblAlignment.TabIndex = 13;
-            this.lblAlignment.Text = "SRV Filename:";
+            this.lblSRVFilename.AutoSize = true;
+            this.lblSRVFilename.Location = new System.Drawing.Point(6, 13);
+            this.lblSRVFilename.Name = "lblSRVFilename";
+            this.lblSRVFilename.Size = new System.Drawing.Size(77, 13);
+            this.lblSRVFilename.TabIndex = 13;
+            this.lblSRVFilename.Text = "SRV Filename:";
             // 
             // btnOK
             // 
@@ -1067,8 +1067,8 @@ namespace JaldaLor
             this.tabFileMaintenance.Controls.Add(this.ckZip);
             this.tabFileMaintenance.Controls.Add(this.ckDwf);
             this.tabFileMaintenance.Controls.Add(this.ckBak);
-            this.tabFileMaintenance.Controls.Add(this.groupBox1);
-            this.tabFileMaintenance.Controls.Add(this.grpREX);
+            this.tabFileMaintenance.Controls.Add(this.grpExcludeFolders);
+            this.tabFileMaintenance.Controls.Add(this.grpIncludeFolders);
             this.tabFileMaintenance.Location = new System.Drawing.Point(4, 22);
             this.tabFileMaintenance.Name = "tabFileMaintenance";
             this.tabFileMaintenance.Padding = new System.Windows.Forms.Padding(3);
@@ -1182,18 +1182,18 @@ namespace JaldaLor
             this.ckBak.Text = "BAK";
             this.ckBak.UseVisualStyleBackColor = true;
             // 
-            // groupBox1
+            // grpExcludeFolders
             // 
-            this.groupBox1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            this.groupBox1.Controls.Add(this.listBoxExcludeFolders);
-            this.groupBox1.Controls.Add(this.btnAddExcludeFolders);
-            this.groupBox1.Controls.Add(this.btnRemoveExcludeFolders);
-            this.groupBox1.Location = new System.Drawing.Point(8, 106);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(735, 80);
-            this.groupBox1.TabIndex = 12;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "Exclude Folders";
+            this.grpExcludeFolders.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.grpExcludeFolders.Controls.Add(this.listBoxExcludeFolders);
+            this.grpExcludeFolders.Controls.Add(this.btnAddExcludeFolders);
+            this.grpExcludeFolders.Controls.Add(this.btnRemoveExcludeFolders);
+            this.grpExcludeFolders.Location = new System.Drawing.Point(8, 106);
+            this.grpExcludeFolders.Name = "grpExcludeFolders";
+            this.grpExcludeFolders.Size = new System.Drawing.Size(735, 80);
+            this.grpExcludeFolders.TabIndex = 12;
+            this.grpExcludeFolders.TabStop = false;
+            this.grpExcludeFolders.Text = "Exclude Folders";
             // 
             // listBoxExcludeFolders
             // 
@@ -1226,18 +1226,18 @@ namespace JaldaLor
             this.btnRemoveExcludeFolders.UseVisualStyleBackColor = true;
             this.btnRemoveExcludeFolders.Click += new System.EventHandler(this.btnRemoveExcludeFolders_Click);
             // 
-            // grpREX
+            // grpIncludeFolders
             // 
-            this.grpREX.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            this.grpREX.Controls.Add(this.listBoxIncludeFolders);
-            this.grpREX.Controls.Add(this.btnAddIncludeFolders);
-            this.grpREX.Controls.Add(this.btnRemoveIncludeFolders);
-            this.grpREX.Location = new System.Drawing.Point(6, 17);
-            this.grpREX.Name = "grpREX";
-            this.grpREX.Size = new System.Drawing.Size(737, 80);
-            this.grpREX.TabIndex = 11;
-            this.grpREX.TabStop = false;
-            this.grpREX.Text = "Include Folders";
+            this.grpIncludeFolders.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.grpIncludeFolders.Controls.Add(this.listBoxIncludeFolders);
+            this.grpIncludeFolders.Controls.Add(this.btnAddIncludeFolders);
+            this.grpIncludeFolders.Controls.Add(this.btnRemoveIncludeFolders);
+            this.grpIncludeFolders.Location = new System.Drawing.Point(6, 17);
+            this.grpIncludeFolders.Name = "grpIncludeFolders";
+            this.grpIncludeFolders.Size = new System.Drawing.Size(737, 80);
+            this.grpIncludeFolders.TabIndex = 11;
+            this.grpIncludeFolders.TabStop = false;
+            this.grpIncludeFolders.Text = "Include Folders";
             // 
             // listBoxIncludeFolders
             // 
@@ -1273,25 +1273,25 @@ namespace JaldaLor
             // tabEnableDisableDalnoLio
             // 
             this.tabEnableDisableDalnoLio.BackColor = System.Drawing.SystemColors.Control;
-            this.tabEnableDisableDalnoLio.Controls.Add(this.grpClearCache);
+            this.tabEnableDisableDalnoLio.Controls.Add(this.grpEnableDisableDalnoLio);
             this.tabEnableDisableDalnoLio.Location = new System.Drawing.Point(4, 22);
             this.tabEnableDisableDalnoLio.Name = "tabEnableDisableDalnoLio";
             this.tabEnableDisableDalnoLio.Size = new System.Drawing.Size(749, 656);
             this.tabEnableDisableDalnoLio.TabIndex = 0;
             this.tabEnableDisableDalnoLio.Text = "Enable/Disable DalnoLio";
             // 
-            // grpClearCache
+            // grpEnableDisableDalnoLio
             // 
-            this.grpClearCache.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            this.grpClearCache.Controls.Add(this.grpDalnoLioStandards);
-            this.grpClearCache.Controls.Add(this.radC3D2016);
-            this.grpClearCache.Controls.Add(this.radC3D2018);
-            this.grpClearCache.Location = new System.Drawing.Point(6, 7);
-            this.grpClearCache.Name = "grpClearCache";
-            this.grpClearCache.Size = new System.Drawing.Size(736, 125);
-            this.grpClearCache.TabIndex = 6;
-            this.grpClearCache.TabStop = false;
-            this.grpClearCache.Text = "DalnoLio Standard";
+            this.grpEnableDisableDalnoLio.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.grpEnableDisableDalnoLio.Controls.Add(this.grpDalnoLioStandards);
+            this.grpEnableDisableDalnoLio.Controls.Add(this.radC3D2016);
+            this.grpEnableDisableDalnoLio.Controls.Add(this.radC3D2018);
+            this.grpEnableDisableDalnoLio.Location = new System.Drawing.Point(6, 7);
+            this.grpEnableDisableDalnoLio.Name = "grpEnableDisableDalnoLio";
+            this.grpEnableDisableDalnoLio.Size = new System.Drawing.Size(736, 125);
+            this.grpEnableDisableDalnoLio.TabIndex = 6;
+            this.grpEnableDisableDalnoLio.TabStop = false;
+            this.grpEnableDisableDalnoLio.Text = "DalnoLio Standard";
             // 
             // grpDalnoLioStandards
             // 
@@ -1452,8 +1452,8 @@ namespace JaldaLor
             this.lv.AllowDrop = true;
             this.lv.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.lv.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.ColumnHeader1,
-            this.ColumnHeader2,
+            this.Filename,
+            this.Version,
             this.LastSaved});
             this.lv.Location = new System.Drawing.Point(9, 31);
             this.lv.Name = "lv";
@@ -1464,15 +1464,15 @@ namespace JaldaLor
             this.lv.DragDrop += new System.Windows.Forms.DragEventHandler(this.lv_DragDrop);
             this.lv.DragEnter += new System.Windows.Forms.DragEventHandler(this.lv_DragEnter);
             // 
-            // ColumnHeader1
+            // Filename
             // 
-            this.ColumnHeader1.Text = "Filename";
-            this.ColumnHeader1.Width = 450;
+            this.Filename.Text = "Filename";
+            this.Filename.Width = 450;
             // 
-            // ColumnHeader2
+            // Version
             // 
-            this.ColumnHeader2.Text = "Version";
-            this.ColumnHeader2.Width = 175;
+            this.Version.Text = "Version";
+            this.Version.Width = 175;
             // 
             // LastSaved
             // 
@@ -1595,11 +1595,11 @@ namespace JaldaLor
             this.tabReplicateDB.PerformLayout();
             this.tabFileMaintenance.ResumeLayout(false);
             this.tabFileMaintenance.PerformLayout();
-            this.groupBox1.ResumeLayout(false);
-            this.grpREX.ResumeLayout(false);
+            this.grpExcludeFolders.ResumeLayout(false);
+            this.grpIncludeFolders.ResumeLayout(false);
             this.tabEnableDisableDalnoLio.ResumeLayout(false);
-            this.grpClearCache.ResumeLayout(false);
-            this.grpClearCache.PerformLayout();
+            this.grpEnableDisableDalnoLio.ResumeLayout(false);
+            this.grpEnableDisableDalnoLio.PerformLayout();
             this.grpDalnoLioStandards.ResumeLayout(false);
             this.tabDWGVersion.ResumeLayout(false);
             this.tabDWGVersion.PerformLayout();
@@ -1639,11 +1639,11 @@ namespace JaldaLor
         internal System.Windows.Forms.Label Label1;
         internal System.Windows.Forms.CheckBox ckClear;
         internal System.Windows.Forms.ListView lv;
-        internal System.Windows.Forms.ColumnHeader ColumnHeader1;
-        internal System.Windows.Forms.ColumnHeader ColumnHeader2;
+        internal System.Windows.Forms.ColumnHeader Filename;
+        internal System.Windows.Forms.ColumnHeader Version;
         internal System.Windows.Forms.ColumnHeader LastSaved;
         private System.Windows.Forms.TabPage tabEnableDisableDalnoLio;
-        internal System.Windows.Forms.GroupBox grpClearCache;
+        internal System.Windows.Forms.GroupBox grpEnableDisableDalnoLio;
         internal System.Windows.Forms.GroupBox grpDalnoLioStandards;
         internal System.Windows.Forms.Button btnDalnoLioRemove;
         internal System.Windows.Forms.Button btnDalnoLioDisable;
@@ -1661,11 +1661,11 @@ namespace JaldaLor
         private System.Windows.Forms.CheckBox ckZip;
         private System.Windows.Forms.CheckBox ckDwf;
         private System.Windows.Forms.CheckBox ckBak;
-        internal System.Windows.Forms.GroupBox groupBox1;
+        internal System.Windows.Forms.GroupBox grpExcludeFolders;
         private System.Windows.Forms.ListBox listBoxExcludeFolders;
         internal System.Windows.Forms.Button btnAddExcludeFolders;
         internal System.Windows.Forms.Button btnRemoveExcludeFolders;
-        internal System.Windows.Forms.GroupBox grpREX;
+        internal System.Windows.Forms.GroupBox grpIncludeFolders;
         private System.Windows.Forms.ListBox listBoxIncludeFolders;
         internal System.Windows.Forms.Button btnAddIncludeFolders;
         internal System.Windows.Forms.Button btnRemoveIncludeFolders;
@@ -1679,7 +1679,7 @@ namespace JaldaLor
         internal System.Windows.Forms.Label lblSource;
         internal System.Windows.Forms.TabPage tabSRVtoPOINT;
         internal System.Windows.Forms.TextBox txtSRVFilename;
-        internal System.Windows.Forms.Label lblAlignment;
+        internal System.Windows.Forms.Label lblSRVFilename;
         internal System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.TabPage tabEarthWork;
         private System.Windows.Forms.Panel panel1;
