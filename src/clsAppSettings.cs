@@ -215,46 +215,46 @@ namespace JaldaLor
         /// </summary>
         public string ValidateDestinationPath(string sourcePath, string destPath)
         {
-            string x = destPath;
-            string y;
-            string[] s;
-            int z, t, xx;
+            string destination = destPath;
+            string folderName;
+            string[] segments;
+            int i, first, last;
 
             // make sure the folder structure matches the destination folder
-            if (!(Strings.InStr(x, @"BaseData\Survey", CompareMethod.Text) > 0))
+            if (!(Strings.InStr(destination, @"BaseData\Survey", CompareMethod.Text) > 0))
             {
-                s = Strings.Split(@"BaseData\Survey", @"\");
-                t = Information.LBound(s, 1);
-                xx = Information.UBound(s, 1);
-                for (z = t; z <= xx; z++)
+                segments = Strings.Split(@"BaseData\Survey", @"\");
+                first = Information.LBound(segments, 1);
+                last = Information.UBound(segments, 1);
+                for (i = first; i <= last; i++)
                 {
                     // Each part is added only if it is missing, so a destination that already
                     // holds "BaseData" but not "Survey" gets only "Survey" appended.
-                    if (!(Strings.InStr(x, s[z], CompareMethod.Text) > 0))
+                    if (!(Strings.InStr(destination, segments[i], CompareMethod.Text) > 0))
                     {
-                        x = System.IO.Path.Combine(x, s[z]);
+                        destination = System.IO.Path.Combine(destination, segments[i]);
                     }
                 }
             }
 
             // make sure the folder structure matches the source folder
             // get the source folder name
-            y = System.IO.Path.Combine(sourcePath, "Survey.sdbx");
+            folderName = System.IO.Path.Combine(sourcePath, "Survey.sdbx");
             // Adding a file name and then taking its directory drops a trailing separator.
             // "C:\Projects\Job1\" and "C:\Projects\Job1" both yield "Job1" as the last segment
             // below.
-            y = System.IO.Path.GetDirectoryName(y);
-            s = y.Split('\\', System.IO.Path.DirectorySeparatorChar);
-            xx = Information.UBound(s, 1);
-            y = s[xx];
+            folderName = System.IO.Path.GetDirectoryName(folderName);
+            segments = folderName.Split('\\', System.IO.Path.DirectorySeparatorChar);
+            last = Information.UBound(segments, 1);
+            folderName = segments[last];
 
             // Strings.InStr returns a 1-based position, or 0 when the text is not found, so "> 0"
             // means "contained". CompareMethod.Text makes the test case-insensitive.
-            if (!(Strings.InStr(x, y, CompareMethod.Text) > 0))
+            if (!(Strings.InStr(destination, folderName, CompareMethod.Text) > 0))
             {
-                x = System.IO.Path.Combine(x, y);
+                destination = System.IO.Path.Combine(destination, folderName);
             }
-            return x;
+            return destination;
         }
         /// <summary>
         /// The array order matches SURVEY_FILE_IDS. Index i here pairs with index i in
@@ -262,14 +262,14 @@ namespace JaldaLor
         /// </summary>
         public string[] SourceFileNames(string SourcePath)
         {
-            string[] x = new string[4];
+            string[] fileNames = new string[4];
 
-            x[0] = System.IO.Path.Combine(SourcePath, "Survey.sdbx");
-            x[1] = System.IO.Path.Combine(SourcePath, "Survey.sdbx.info");
-            x[2] = System.IO.Path.Combine(SourcePath, "Survey.sdxx");
-            x[3] = System.IO.Path.Combine(SourcePath, "Survey.qml");
+            fileNames[0] = System.IO.Path.Combine(SourcePath, "Survey.sdbx");
+            fileNames[1] = System.IO.Path.Combine(SourcePath, "Survey.sdbx.info");
+            fileNames[2] = System.IO.Path.Combine(SourcePath, "Survey.sdxx");
+            fileNames[3] = System.IO.Path.Combine(SourcePath, "Survey.qml");
 
-            return x;
+            return fileNames;
         }
         /// <summary>
         /// Uses the same order as SourceFileNames, so each source copies to the destination at the
@@ -277,15 +277,15 @@ namespace JaldaLor
         /// </summary>
         public string[] DestinationFileNames(string SourcePath, string DestinationPath)
         {
-            string[] x = new string[4];
-            string y = ValidateDestinationPath(SourcePath, DestinationPath);
+            string[] fileNames = new string[4];
+            string folder = ValidateDestinationPath(SourcePath, DestinationPath);
 
-            x[0] = System.IO.Path.Combine(y, "Survey.sdbx");
-            x[1] = System.IO.Path.Combine(y, "Survey.sdbx.info");
-            x[2] = System.IO.Path.Combine(y, "Survey.sdxx");
-            x[3] = System.IO.Path.Combine(y, "Survey.qml");
+            fileNames[0] = System.IO.Path.Combine(folder, "Survey.sdbx");
+            fileNames[1] = System.IO.Path.Combine(folder, "Survey.sdbx.info");
+            fileNames[2] = System.IO.Path.Combine(folder, "Survey.sdxx");
+            fileNames[3] = System.IO.Path.Combine(folder, "Survey.qml");
 
-            return x;
+            return fileNames;
         }
 
         public string ReplicationFileName(string SourcePath)
@@ -613,15 +613,15 @@ namespace JaldaLor
         /// </summary>
         public string PrecisionSettingToFormatString(int pSetting)
         {
-            string x;
+            string format;
             int index;
 
-            x = "#.";
+            format = "#.";
             for (index = 1; index <= pSetting; index++)
             {
-                x += "0";
+                format += "0";
             }
-            return x;
+            return format;
         }
 
         /// <summary>
@@ -639,15 +639,15 @@ namespace JaldaLor
         /// </summary>
         public string PrecisionSettingToValue(int pSetting)
         {
-            string x;
+            string precision;
             int index;
 
-            x = "0.";
+            precision = "0.";
             for (index = 1; index <= pSetting; index++)
             {
-                x += index.ToString();
+                precision += index.ToString();
             }
-            return x;
+            return precision;
         }
 
         public string[] CaseSettings
@@ -667,11 +667,11 @@ namespace JaldaLor
 
         public bool IsPDFFileType(string tValue)
         {
-            return ((tValue.ToLower() == ".pdf") ? true : false);
+            return tValue.ToLower() == ".pdf";
         }
         public bool IsPDFFileType(clsOutput.ReportFileType tValue)
         {
-            return ((tValue == clsOutput.ReportFileType.rptPDF) ? true : false);
+            return tValue == clsOutput.ReportFileType.rptPDF;
         }
 
         /// <summary>
