@@ -12,7 +12,7 @@ using Xunit;
 namespace JaldaLor.Tests
 {
     /// <summary>
-    /// Each job run through the main window, from a scratch current folder (the code's C:\ paths
+    /// Each tab run through the main window, from a scratch current folder (the code's C:\ paths
     /// are names under it) with TEMP pointing into it.
     /// </summary>
     public class WindowTests : IDisposable

@@ -6,8 +6,8 @@ using Xunit;
 
 namespace JaldaLor.Tests
 {
-    /// <summary>Public calls that another program's jobs make.</summary>
-    public class CallerJobTests
+    /// <summary>Public calls that another program makes.</summary>
+    public class PublicCallTests
     {
         [Fact]
         public void PipeAndStructureReportsListEachHandleOnce()
