@@ -1603,10 +1603,10 @@ namespace JaldaLor
                         myR++;
                         // Cells are read with ToString() directly, so an empty cell throws. The
                         // catch below turns that into a label message.
-                        var myV1 = dgSummary.Rows[myR].Cells[0].Value.ToString();
+                        var myWSName = dgSummary.Rows[myR].Cells[0].Value.ToString();
                         if (!Information.IsNumeric(dgSummary.Rows[myR].Cells[1].Value.ToString()))
                         {
-                            this.lblMessageSummary.Text = "Division # for Worksheet " + myV1 + " is not numeric";
+                            this.lblMessageSummary.Text = "Division # for Worksheet " + myWSName + " is not numeric";
                             return false;
                         }
                         else

@@ -645,7 +645,7 @@ namespace JaldaLor
             int rowPosition = 0;
             int colPosition = 0;
             string xlSheetName;
-            string xlMessage;
+            string xlTotalFormula;
             string xlCellValue;
             string xlValue;
             MassOrdinateNote[] xlNotes = new MassOrdinateNote[1];
@@ -858,14 +858,14 @@ namespace JaldaLor
                     modEarthMain.myDialogs.ProgressBarUpdate(pBar);
 
                     //Write Division Rows
-                    xlMessage = "";
+                    xlTotalFormula = "";
                     oldStart = 0;
 
                     foreach (int idDivision in ewSummary.SummaryIDs)
                     {
                         int endSheet = mySummary.Division[idDivision].Count - 1;
                         rowPosition = mySummary.Division[idDivision].StartingRow_Details;
-                        xlMessage = xlMessage + "ZZ" + mySummary.Division[idDivision].StartingRow_Details.ToString() + ":ZZ" + mySummary.Division[idDivision].EndingRow_Details.ToString() + ",";
+                        xlTotalFormula = xlTotalFormula + "ZZ" + mySummary.Division[idDivision].StartingRow_Details.ToString() + ":ZZ" + mySummary.Division[idDivision].EndingRow_Details.ToString() + ",";
 
                         // There is one summary row per detail sheet, capped at the division's
                         // recorded detail rows.
@@ -1024,49 +1024,49 @@ namespace JaldaLor
                     //Write Total Row
                     var xlTotalRowX = mySummary.Division[Microsoft.VisualBasic.Information.UBound(mySummary.Division, 1)].EndingRow + 1;
                     var xlRow = xlTotalRowX.ToString();
-                    xlMessage = "=SUM(" + xlMessage;
+                    xlTotalFormula = "=SUM(" + xlTotalFormula;
 
 
-                    var length = Microsoft.VisualBasic.Strings.Len(xlMessage);
+                    var length = Microsoft.VisualBasic.Strings.Len(xlTotalFormula);
                     // The trailing comma is dropped before closing the call. Example:
                     // "=SUM(ZZ5:ZZ7,ZZ11:ZZ12," becomes "=SUM(ZZ5:ZZ7,ZZ11:ZZ12)". Summing the
                     // division ranges, rather than one block, keeps the subtotal rows out of the
                     // total.
-                    xlMessage = Microsoft.VisualBasic.Strings.Mid(xlMessage, 1, length - 1) + ")";
+                    xlTotalFormula = Microsoft.VisualBasic.Strings.Mid(xlTotalFormula, 1, length - 1) + ")";
                     
                     // Binary compare replaces only the uppercase "ZZ" marker. Column letters
                     // resolved for this layout do not reach "ZZ".
-                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlMessage, "ZZ", modEarthwork.colSummary.cVolCut, 1, -1, CompareMethod.Binary);
+                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlTotalFormula, "ZZ", modEarthwork.colSummary.cVolCut, 1, -1, CompareMethod.Binary);
                     appXL.UpdateCell(modEarthwork.colSummary.cVolCut + xlRow, xlValue);
-                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlMessage, "ZZ", modEarthwork.colSummary.cVolEBS, 1, -1, CompareMethod.Binary);
+                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlTotalFormula, "ZZ", modEarthwork.colSummary.cVolEBS, 1, -1, CompareMethod.Binary);
                     appXL.UpdateCell(modEarthwork.colSummary.cVolEBS + xlRow, xlValue);
-                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlMessage, "ZZ", modEarthwork.colSummary.cVolSalvaged, 1, -1, CompareMethod.Binary);
+                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlTotalFormula, "ZZ", modEarthwork.colSummary.cVolSalvaged, 1, -1, CompareMethod.Binary);
                     appXL.UpdateCell(modEarthwork.colSummary.cVolSalvaged + xlRow, xlValue);
-                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlMessage, "ZZ", modEarthwork.colSummary.cVolMaterial, 1, -1, CompareMethod.Binary);
+                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlTotalFormula, "ZZ", modEarthwork.colSummary.cVolMaterial, 1, -1, CompareMethod.Binary);
                     appXL.UpdateCell(modEarthwork.colSummary.cVolMaterial + xlRow, xlValue);
-                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlMessage, "ZZ", modEarthwork.colSummary.cVolMarshExc, 1, -1, CompareMethod.Binary);
+                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlTotalFormula, "ZZ", modEarthwork.colSummary.cVolMarshExc, 1, -1, CompareMethod.Binary);
                     appXL.UpdateCell(modEarthwork.colSummary.cVolMarshExc + xlRow, xlValue);
-                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlMessage, "ZZ", modEarthwork.colSummary.cVolRockExc, 1, -1, CompareMethod.Binary);
+                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlTotalFormula, "ZZ", modEarthwork.colSummary.cVolRockExc, 1, -1, CompareMethod.Binary);
                     appXL.UpdateCell(modEarthwork.colSummary.cVolRockExc + xlRow, xlValue);
-                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlMessage, "ZZ", modEarthwork.colSummary.cReducedMarshInFill, 1, -1, CompareMethod.Binary);
+                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlTotalFormula, "ZZ", modEarthwork.colSummary.cReducedMarshInFill, 1, -1, CompareMethod.Binary);
                     appXL.UpdateCell(modEarthwork.colSummary.cReducedMarshInFill + xlRow, xlValue);
-                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlMessage, "ZZ", modEarthwork.colSummary.cReducedEBSInFill, 1, -1, CompareMethod.Binary);
+                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlTotalFormula, "ZZ", modEarthwork.colSummary.cReducedEBSInFill, 1, -1, CompareMethod.Binary);
                     appXL.UpdateCell(modEarthwork.colSummary.cReducedEBSInFill + xlRow, xlValue);
-                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlMessage, "ZZ", modEarthwork.colSummary.cExpandedMarshBackFill, 1, -1, CompareMethod.Binary);
+                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlTotalFormula, "ZZ", modEarthwork.colSummary.cExpandedMarshBackFill, 1, -1, CompareMethod.Binary);
                     appXL.UpdateCell(modEarthwork.colSummary.cExpandedMarshBackFill + xlRow, xlValue);
-                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlMessage, "ZZ", modEarthwork.colSummary.cExpandedEBSBackfill, 1, -1, CompareMethod.Binary);
+                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlTotalFormula, "ZZ", modEarthwork.colSummary.cExpandedEBSBackfill, 1, -1, CompareMethod.Binary);
                     appXL.UpdateCell(modEarthwork.colSummary.cExpandedEBSBackfill + xlRow, xlValue);
-                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlMessage, "ZZ", modEarthwork.colSummary.cExpandedRock, 1, -1, CompareMethod.Binary);
+                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlTotalFormula, "ZZ", modEarthwork.colSummary.cExpandedRock, 1, -1, CompareMethod.Binary);
                     appXL.UpdateCell(modEarthwork.colSummary.cExpandedRock + xlRow, xlValue);
-                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlMessage, "ZZ", modEarthwork.colSummary.cUnexpandedFill, 1, -1, CompareMethod.Binary);
+                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlTotalFormula, "ZZ", modEarthwork.colSummary.cUnexpandedFill, 1, -1, CompareMethod.Binary);
                     appXL.UpdateCell(modEarthwork.colSummary.cUnexpandedFill + xlRow, xlValue);
-                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlMessage, "ZZ", modEarthwork.colSummary.cExpandedFill, 1, -1, CompareMethod.Binary);
+                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlTotalFormula, "ZZ", modEarthwork.colSummary.cExpandedFill, 1, -1, CompareMethod.Binary);
                     appXL.UpdateCell(modEarthwork.colSummary.cExpandedFill + xlRow, xlValue);
-                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlMessage, "ZZ", modEarthwork.colSummary.cMassOrd, 1, -1, CompareMethod.Binary);
+                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlTotalFormula, "ZZ", modEarthwork.colSummary.cMassOrd, 1, -1, CompareMethod.Binary);
                     appXL.UpdateCell(modEarthwork.colSummary.cMassOrd + xlRow, xlValue);
-                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlMessage, "ZZ", modEarthwork.colSummary.cWaste, 1, -1, CompareMethod.Binary);
+                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlTotalFormula, "ZZ", modEarthwork.colSummary.cWaste, 1, -1, CompareMethod.Binary);
                     appXL.UpdateCell(modEarthwork.colSummary.cWaste + xlRow, xlValue);
-                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlMessage, "ZZ", modEarthwork.colSummary.cBorrow, 1, -1, CompareMethod.Binary);
+                    xlValue = Microsoft.VisualBasic.Strings.Replace(xlTotalFormula, "ZZ", modEarthwork.colSummary.cBorrow, 1, -1, CompareMethod.Binary);
                     appXL.UpdateCell(modEarthwork.colSummary.cBorrow + xlRow, xlValue);
 
 
