@@ -258,49 +258,27 @@ namespace JaldaLor
         /// </summary>
         public void DeleteFile(string file)
         {
-            List<System.Diagnostics.Process> resultList = FileUtil.WhoIsLocking(file);
-            if (resultList.Count > 0)
+            foreach (System.Diagnostics.Process aProcess in FileUtil.WhoIsLocking(file))
             {
-                bool bRetry;
-                foreach (System.Diagnostics.Process aProcess in resultList)
+                if (aProcess.MachineName == ".")
                 {
-                    if (aProcess.MachineName == ".")
-                    {
-                        FileUtil.localProcessKill(aProcess.ProcessName);
-                    }
+                    FileUtil.localProcessKill(aProcess.ProcessName);
                 }
-                bRetry = true;
-                for (int tries = 0; bRetry && tries < 20; tries++)
-                {
-                    try
-                    {
-                        File.Delete(file);
-                        bRetry = false;
-                    }
-                    catch 
-                    { 
-                        System.Threading.Thread.Sleep(100);
-                    }
-                }
-                File.Delete(file);
             }
-            else
+            bool bRetry = true;
+            for (int tries = 0; bRetry && tries < 20; tries++)
             {
-                bool bRetry = true;
-                for (int tries = 0; bRetry && tries < 20; tries++)
+                try
                 {
-                    try
-                    {
-                        File.Delete(file);
-                        bRetry = false;
-                    }
-                    catch
-                    {
-                        System.Threading.Thread.Sleep(100);
-                    }
+                    File.Delete(file);
+                    bRetry = false;
                 }
-                File.Delete(file);
+                catch
+                {
+                    System.Threading.Thread.Sleep(100);
+                }
             }
+            File.Delete(file);
         }
     }
 }
