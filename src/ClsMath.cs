@@ -236,7 +236,7 @@ public class clsMath
 		dtemp3 = Convert.ToDouble(Strings.Replace(strSeconds, "\"", ""));
 		
 		// A leading minus, even on 0 degrees, turns the whole angle
-		double dms = Math.Abs(dtemp1) + ((dtemp2 + (dtemp3/60))/60);
+		double dms = DMSToDecimalDegrees(Math.Abs(dtemp1), dtemp2, dtemp3);
 		return Strings.Trim(strDegrees).StartsWith("-") ? -dms : dms;
 
 	}
@@ -250,7 +250,7 @@ public class clsMath
 		ParseDMSString(strDMS, ref dtemp1, ref dtemp2, ref dtemp3);
 		
 		// A leading minus, even on 0 degrees, turns the whole angle, as DecimalDegreesToDMS writes it
-		double dms = Math.Abs(dtemp1) + ((dtemp2 + (dtemp3/60))/60);
+		double dms = DMSToDecimalDegrees(Math.Abs(dtemp1), dtemp2, dtemp3);
 		return Strings.Trim(strDMS).StartsWith("-") ? -dms : dms;
 
 	}
