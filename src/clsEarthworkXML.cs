@@ -936,8 +936,8 @@ namespace JaldaLor
                     value = value + "-(" + modEarthwork.colDetail.cVolMarshExc + a + "*" + modEarthwork.colDetail.cReducedMarshInFill + EXPANSION_FACTOR_ROW_DETAIL.ToString() + ")";  // Marsh present -> remove it from fill
                   if (moUseEBS)
                     value = value + "-(" + modEarthwork.colDetail.cVolEBS + a + "*" + modEarthwork.colDetail.cReducedEBSInFill + EXPANSION_FACTOR_ROW_DETAIL.ToString() + ")";  // EBS present -> remove it from fill
-                  // This closes the parenthesis opened by "=(" on the next line. Example with no flags:
-                  // "=(K9-(N9*S5))*Q5+Q8".
+                  // This closes the parenthesis opened by "=(" on the next line. Example with no
+                  // flags: "=(K9-(N9*S5))*Q5+Q8".
                   value = value + ")*" + modEarthwork.colDetail.cExpandedFill + EXPANSION_FACTOR_ROW_DETAIL.ToString();
                   astrOut[16] = "=(" + value + "+" + modEarthwork.colDetail.cExpandedFill + m;
 
